@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using Infragistics.UltraGauge.Design;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGauge;
 

@@ -213,6 +213,7 @@ namespace Infragistics.UltraGauge.Resources
 		{
 			Box clone = new Box();
 			clone.Bounds = this.Bounds;
+			clone.CornerExtent = this.CornerExtent;
 			if(this.BrushElement != null)
 				clone.BrushElement = this.BrushElement.OnClone() as BrushElement;
 			if(this.StrokeElement != null)

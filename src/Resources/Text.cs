@@ -169,6 +169,8 @@ namespace Infragistics.UltraGauge.Resources
 			if(this.BrushElement != null)
 				clone.BrushElement = this.BrushElement.OnClone() as BrushElement;
 			clone.TextString = this.TextString;
+			clone.Bounds = this.Bounds;
+			clone.RotationAngle = this.RotationAngle;
 			clone.Key = this.Key;
 
 			return clone;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 
 using Infragistics.Shared;
-using Infragistics.UltraGauge.Shared;
 using Infragistics.Win.UltraWinGauge;
 
 namespace Infragistics.UltraGauge.Resources

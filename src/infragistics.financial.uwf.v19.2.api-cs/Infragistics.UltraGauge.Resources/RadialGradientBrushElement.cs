@@ -84,7 +84,7 @@ namespace Infragistics.UltraGauge.Resources
                 brush.SurroundColors = new Color[] { this.SurroundColor };
                 brush.FocusScales = this.FocusScales;
 
-				if ( this.CenterPointMeasure == CoordinateMeasure.Pixels )
+				if ( this.CenterPointMeasure == Measure.Pixels )
 				{
 					brush.CenterPoint = new PointF( bounds.Left + this.CenterPoint.X, bounds.Top + this.CenterPoint.Y );
 				}

@@ -4,7 +4,6 @@ namespace Infragistics.UltraGauge.Resources
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using Infragistics.Shared.Collections;
     using Infragistics.Shared.Serialization;
 	using System.Drawing.Design;
     using System;

@@ -364,7 +364,7 @@ namespace Infragistics.UltraGauge.Resources.Render
 					float width = text.BrushElement.RelativeClipBounds.Width;
 					float height = text.BrushElement.RelativeClipBounds.Height;
 					System.Drawing.RectangleF rect;
-					if (text.BrushElement.RelativeClipBoundsMeasure == Measure.Pixel)
+					if (text.BrushElement.RelativeClipBoundsMeasure == Measure.Pixels)
 					{
 						if (width == 0)
 							width = bounds.Width;
@@ -584,7 +584,7 @@ namespace Infragistics.UltraGauge.Resources.Render
 				float width = brushEl.RelativeClipBounds.Width;
 				float height = brushEl.RelativeClipBounds.Height;
 				System.Drawing.RectangleF rect;
-				if (brushEl.RelativeClipBoundsMeasure == Measure.Pixel)
+				if (brushEl.RelativeClipBoundsMeasure == Measure.Pixels)
 				{
 					if (width == 0)
 						width = bounds.Width;

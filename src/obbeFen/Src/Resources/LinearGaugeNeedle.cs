@@ -86,7 +86,7 @@ namespace Infragistics.UltraGauge.Resources
 				return;
 
 			PointF startMin, startMax, midMin, midMax, endMin, endMax;
-			if (gauge.Orientation == Orientation.Horizontal)
+			if (gauge.Orientation == LinearOrientation.Vertical)
 			{
 				float nVal		= (float)Map(this.Value);
 				float nBaseline	= (float)(gaugeBounds.Bottom - gaugeBounds.Height * (this.StartExtent/100));

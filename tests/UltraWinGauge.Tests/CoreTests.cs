@@ -1,0 +1,69 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Infragistics.UltraGauge.Resources;
+using Infragistics.Win.UltraWinGauge;
+using Xunit;
+
+namespace UltraWinGauge.Tests
+{
+	public class CoreTests
+	{
+		[Fact]
+		public void UltraGaugeIsRefusedWithoutALicence()
+		{
+			Assert.Throws<LicenseException>( () => new UltraGauge() );
+		}
+
+		[Fact]
+		public void GaugeFillsItsBoundsLessMarginAndSmoothingModeReachesTheGraphics()
+		{
+			TestGaugeComponent component = new TestGaugeComponent( 100, 100 );
+			RadialGauge gauge = component.Gauges.AddRadialGauge();
+			gauge.Square = false;
+			gauge.Margin = new Margin( 10, 20, 10, 20 );
+			gauge.StrokeElement = null;
+			gauge.BrushElement = new SolidFillBrushElement( Color.Blue );
+			component.SmoothingMode = SmoothingMode.None;
+
+			Bitmap bitmap = new Bitmap( 100, 100 );
+			SmoothingMode seen;
+			using ( Graphics g = Graphics.FromImage( bitmap ) )
+			{
+				g.Clear( Color.White );
+				new UltraGaugeCore( component ).Render( g, bitmap.Size, new PrimitiveCollection( component ) );
+				seen = g.SmoothingMode;
+			}
+
+			Assert.Equal( SmoothingMode.None, seen );
+			Assert.Equal( Color.Blue.ToArgb(), bitmap.GetPixel( 12, 22 ).ToArgb() );
+			Assert.Equal( Color.Blue.ToArgb(), bitmap.GetPixel( 88, 78 ).ToArgb() );
+			Assert.Equal( Color.White.ToArgb(), bitmap.GetPixel( 5, 50 ).ToArgb() );
+			Assert.Equal( Color.White.ToArgb(), bitmap.GetPixel( 50, 15 ).ToArgb() );
+			Assert.Equal( Color.White.ToArgb(), bitmap.GetPixel( 50, 85 ).ToArgb() );
+		}
+
+		[Fact]
+		public void MarginAndMarkerValueStringsRoundTrip()
+		{
+			RadialGauge gauge = new RadialGauge();
+			gauge.Margin = new Margin( 1.5, 2, 3, 4, Measure.Percent );
+			Assert.Equal( "1.5, 2, 3, 4, Percent", gauge.MarginString );
+			gauge.MarginString = "5, 6, 7, 8";
+			Assert.Equal( new Margin( 5, 6, 7, 8 ), gauge.Margin );
+
+			RadialGaugeNeedle needle = new RadialGaugeNeedle();
+			needle.ValueString = "42.5";
+			Assert.Equal( 42.5, needle.Value );
+			Assert.Equal( "42.5", needle.ValueString );
+		}
+
+		[Fact]
+		public void RadialGaugeNameComesFromTheStringTable()
+		{
+			RadialGauge gauge = new RadialGauge();
+			gauge.Key = "Speed";
+			Assert.Equal( "Radial Gauge: Speed", gauge.ToString() );
+		}
+	}
+}
