@@ -27,11 +27,9 @@ namespace Example
 			scale.StartAngle = 135;
 			scale.EndAngle = 405;
 			scale.BrushElement = new SolidFillBrushElement( Color.SteelBlue );
-			scale.MajorTickmarks.Frequency = 10;
 			scale.MajorTickmarks.StartExtent = 60;
 			scale.MajorTickmarks.EndExtent = 70;
 			scale.MajorTickmarks.BrushElement = new SolidFillBrushElement( Color.Black );
-			scale.Labels.Frequency = 10;
 			scale.Labels.Extent = 50;
 			scale.Labels.FormatString = "<DATA_VALUE:0>";
 			scale.Labels.BrushElement = new SolidFillBrushElement( Color.Black );

@@ -49,12 +49,14 @@ namespace Infragistics.UltraGauge.Resources
 		}
 
 		/// <summary>
-		/// Returns the angle, in degrees, of the <paramref name="value"/> on the scale.
+		/// Returns the angle, in degrees, of the <paramref name="value"/> on the scale; while the Response is enabled, of the value the marker has reached.
 		/// </summary>
 		public virtual double Map( object value )
 		{
 			if ( this.Scale == null )
 				return double.NaN;
+			if ( this.Response.Enabled && this.Response.GetCurrentValue( ) != null )
+				value = this.Response.GetCurrentValue( );
 			return this.Scale.Map( value );
 		}
 

@@ -49,12 +49,14 @@ namespace Infragistics.UltraGauge.Resources
 		}
 
 		/// <summary>
-		/// Returns the position, in pixels, of the <paramref name="value"/> along the scale.
+		/// Returns the position, in pixels, of the <paramref name="value"/> along the scale; while the Response is enabled, of the value the marker has reached.
 		/// </summary>
 		public virtual double Map( object value )
 		{
 			if ( this.Scale == null )
 				return double.NaN;
+			if ( this.Response.Enabled && this.Response.GetCurrentValue( ) != null )
+				value = this.Response.GetCurrentValue( );
 			return this.Scale.Map( value );
 		}
 
