@@ -5,6 +5,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using Infragistics.UltraGauge.Resources;
 
+// WinForms under Mono keeps one message queue a thread: the tests that pump it run one at a time.
+[assembly: Xunit.CollectionBehavior( DisableTestParallelization = true )]
+
 namespace UltraWinGauge.Tests
 {
 	/// <summary>
