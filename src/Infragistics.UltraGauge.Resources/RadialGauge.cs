@@ -95,6 +95,7 @@ namespace Infragistics.UltraGauge.Resources
 			//
 			instance.RenderBounds = this.RenderBounds;
 			instance._Scales = this.Scales.Clone() as RadialGaugeScaleCollection;
+			instance.Scales.SetGauge(instance);
 			if (this.StrokeElement != null)
 				instance.StrokeElement = this.StrokeElement.Clone();
 			instance.Visible = this.Visible;

@@ -46,7 +46,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// </summary>
 		protected internal virtual GaugeCollectionObject OnClone()
 		{
-			return null;
+			return (GaugeCollectionObject)this.MemberwiseClone();
 		}
 
 		internal override bool ShouldSerialize()
