@@ -97,15 +97,6 @@ namespace Infragistics.UltraGauge.Resources
 			return this.AddItem( annotation );
 		}
 
-		/// <summary>
-		/// Returns the annotation at the <paramref name="index"/>.
-		/// </summary>
-		public GaugeAnnotation this[ int index ]
-		{
-			get { return this.GetItem( index ) as GaugeAnnotation; }
-			set { this.SetItem( index, value ); }
-		}
-
 		#endregion //Methods
 	}
 

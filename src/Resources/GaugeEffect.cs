@@ -95,15 +95,6 @@ namespace Infragistics.UltraGauge.Resources
 			return this.AddItem( effect );
 		}
 
-		/// <summary>
-		/// Returns the effect at the <paramref name="index"/>.
-		/// </summary>
-		public GaugeEffect this[ int index ]
-		{
-			get { return this.GetItem( index ) as GaugeEffect; }
-			set { this.SetItem( index, value ); }
-		}
-
 		#endregion //Methods
 	}
 

@@ -32,19 +32,6 @@ namespace Infragistics.UltraGauge.Resources
 
 		#endregion //Constructors
 
-		#region Properties
-
-		/// <summary>
-		/// Returns the range at the <paramref name="index"/>.
-		/// </summary>
-		public RadialGaugeRange this[ int index ]
-		{
-			get { return this.GetItem( index ) as RadialGaugeRange; }
-			set { this.SetItem( index, value ); }
-		}
-
-		#endregion //Properties
-
 		#region Methods
 
 		/// <summary>

@@ -76,6 +76,28 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
+		public void BarMarkerIsARingSegmentFromTheScaleStartToItsValue()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeRange range;
+			RadialGaugeNeedle needle;
+			RadialGaugeScale scale = AddScale( component, out range, out needle );
+			RadialGaugeBarMarker bar = new RadialGaugeBarMarker();
+			bar.InnerExtent = 40;
+			bar.OuterExtent = 60;
+			bar.Value = 50.0;
+			scale.Markers.Add( bar );
+
+			Wedge wedge = component.Render().OfType<Wedge>().Single( w => w.Element == bar );
+
+			Assert.Equal( 180, wedge.StartAngle, 6 );
+			Assert.Equal( 270, wedge.EndAngle, 6 );
+			Assert.True( wedge.HitTest( PointAt( 225, 50 ) ) );
+			Assert.False( wedge.HitTest( PointAt( 225, 30 ) ) );
+			Assert.False( wedge.HitTest( PointAt( 300, 50 ) ) );
+		}
+
+		[Fact]
 		public void ArcNarrowsFromItsInnerExtentAtTheStartToTheOneAtTheEnd()
 		{
 			Arc arc = new Arc();

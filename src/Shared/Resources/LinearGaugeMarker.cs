@@ -113,19 +113,6 @@ namespace Infragistics.UltraGauge.Resources
 
 		#endregion //Constructors
 
-		#region Properties
-
-		/// <summary>
-		/// Returns the marker at the <paramref name="index"/>.
-		/// </summary>
-		public LinearGaugeMarker this[ int index ]
-		{
-			get { return this.GetItem( index ) as LinearGaugeMarker; }
-			set { this.SetItem( index, value ); }
-		}
-
-		#endregion //Properties
-
 		#region Methods
 
 		/// <summary>

@@ -126,19 +126,6 @@ namespace Infragistics.UltraGauge.Resources
 
 		#endregion //Constructors
 
-		#region Properties
-
-		/// <summary>
-		/// Returns the range at the <paramref name="index"/>.
-		/// </summary>
-		public LinearGaugeRange this[ int index ]
-		{
-			get { return this.GetItem( index ) as LinearGaugeRange; }
-			set { this.SetItem( index, value ); }
-		}
-
-		#endregion //Properties
-
 		#region Methods
 
 		/// <summary>
