@@ -44,6 +44,33 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
+		public void BrushElementGroupDrawsItsBrushesOneOverTheOther()
+		{
+			TestGaugeComponent component = new TestGaugeComponent( 100, 100 );
+			RadialGauge gauge = component.Gauges.AddRadialGauge();
+			gauge.Square = false;
+			gauge.Margin = new Margin( 0, 0, 0, 0 );
+			gauge.StrokeElement = null;
+			SimpleGradientBrushElement gradient = new SimpleGradientBrushElement();
+			gradient.GradientStyle = Gradient.Horizontal;
+			gradient.StartColor = Color.Red;
+			gradient.EndColor = Color.FromArgb( 0, Color.Red );
+			BrushElementGroup group = new BrushElementGroup();
+			group.BrushElements.Add( new SolidFillBrushElement( Color.Blue ) );
+			group.BrushElements.Add( gradient );
+			gauge.BrushElement = group;
+
+			Bitmap bitmap;
+			component.Render( out bitmap );
+			Color start = bitmap.GetPixel( 2, 50 );
+			Color end = bitmap.GetPixel( 97, 50 );
+			bitmap.Dispose();
+
+			Assert.True( start.R > 220 && start.B < 35, start.ToString() );
+			Assert.True( end.B > 220 && end.R < 35, end.ToString() );
+		}
+
+		[Fact]
 		public void MarginAndMarkerValueStringsRoundTrip()
 		{
 			RadialGauge gauge = new RadialGauge();

@@ -76,6 +76,29 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
+		public void ClonedGaugesShareNothingWithTheOriginal()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeRange range;
+			RadialGaugeNeedle needle;
+			AddScale( component, out range, out needle );
+			GaugeCollection clones = (GaugeCollection)component.Gauges.Clone();
+			needle.Value = 20.0;
+
+			TestGaugeComponent copy = new TestGaugeComponent();
+			copy.Gauges.Add( clones[ 0 ] );
+			RadialGaugeScale scale = ( (RadialGauge)clones[ 0 ] ).Scales[ 0 ];
+			List<Primitive> scene = copy.Render().Cast<Primitive>().ToList();
+			Polygon drawn = scene.OfType<Polygon>().Single( p => p.Element is RadialGaugeNeedle );
+
+			Assert.NotSame( needle, drawn.Element );
+			Assert.Same( scale, ( (RadialGaugeNeedle)drawn.Element ).Scale );
+			Assert.Single( scene.OfType<Arc>(), p => p.Element == scale );
+			PointF tip = drawn.Points[ 2 ];
+			Assert.Equal( 288, ( Math.Atan2( tip.Y - 100, tip.X - 100 ) * 180 / Math.PI + 360 ) % 360, 0 );
+		}
+
+		[Fact]
 		public void BarMarkerIsARingSegmentFromTheScaleStartToItsValue()
 		{
 			TestGaugeComponent component = new TestGaugeComponent();
