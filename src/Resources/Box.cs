@@ -192,7 +192,7 @@ namespace Infragistics.UltraGauge.Resources
 						segment.Bounds = new Rectangle(this.Bounds.Left, (int) d, this.Bounds.Width, (int) (span * segmentSpan));
 						break;
 					case Direction.Left:
-						segment.Bounds = new Rectangle((int) (d - span * segmentSpan), this.Bounds.Top, (int) (span * segmentSpan), this.Bounds.Height);
+						segment.Bounds = new Rectangle((int) (d + span * segmentSpan), this.Bounds.Top, (int) -(span * segmentSpan), this.Bounds.Height);
 						break;
 					default:
 						segment.Bounds = new Rectangle((int) d, this.Bounds.Top, (int) (span * segmentSpan), this.Bounds.Height);

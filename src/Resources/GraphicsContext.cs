@@ -150,6 +150,7 @@ namespace Infragistics.UltraGauge.Resources
 			clone.ResetClip = this.ResetClip;
 			clone.SmoothingMode = this.SmoothingMode;
 			clone.ChangeSmoothingMode = this.ChangeSmoothingMode;
+			clone.CombineMode = this.CombineMode;
 			if(this.ClipPath != null)
 				clone.ClipPath = this.ClipPath.Clone() as GraphicsPath;
 

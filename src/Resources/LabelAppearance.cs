@@ -139,7 +139,7 @@ namespace Infragistics.UltraGauge.Resources
 
 		internal override bool ShouldSerialize( )
 		{
-			return base.ShouldSerialize( ) || this.ShouldSerializeFont( ) || this._FormatString != "<DATA_VALUE>" || this._RotationAngle != 0;
+			return base.ShouldSerialize( ) || this.ShouldSerializeBrushElements( ) || this.ShouldSerializeFont( ) || this._FormatString != "<DATA_VALUE>" || this._RotationAngle != 0;
 		}
 
 		#endregion //Methods

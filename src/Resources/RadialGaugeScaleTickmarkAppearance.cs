@@ -392,7 +392,7 @@ namespace Infragistics.UltraGauge.Resources
 						// only convert numbers.
 						if ( o is System.Single || o is double )
 						{
-							o = int.Parse( o.ToString( ).Split( '.' )[ 0 ] );
+							o = (long)Convert.ToDouble( o );
 						}
 					}
 

@@ -210,6 +210,9 @@ namespace Infragistics.UltraGauge.Resources
 			cloned.InnerExtent = this.InnerExtent;
 			cloned.OuterExtent = this.OuterExtent;
 			cloned.Expansion = this.Expansion;
+			cloned.CornerExtent = this.CornerExtent;
+			cloned.CornerSplineTension = this.CornerSplineTension;
+			cloned.Key = this.Key;
 
 			return cloned;
 		}

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Infragistics.UltraGauge.Resources;
@@ -68,6 +69,63 @@ namespace UltraWinGauge.Tests
 
 			Assert.True( start.R > 220 && start.B < 35, start.ToString() );
 			Assert.True( end.B > 220 && end.R < 35, end.ToString() );
+		}
+
+		[Fact]
+		public void StrokeBrushAndStretchedImageFillTheirShapesWhereTheyStand()
+		{
+			TestGaugeComponent component = new TestGaugeComponent( 100, 100 );
+			RadialGauge gauge = component.Gauges.AddRadialGauge();
+			gauge.Square = false;
+			gauge.Margin = new Margin( 25, 0, 0, 0 );
+			Bitmap image = new Bitmap( 10, 10 );
+			using ( Graphics g = Graphics.FromImage( image ) )
+			{
+				g.Clear( Color.Blue );
+				g.FillRectangle( Brushes.Red, 0, 0, 5, 10 );
+			}
+			ImageBrushElement imageBrush = new ImageBrushElement();
+			imageBrush.Image = image;
+			gauge.BrushElement = imageBrush;
+			BrushElementGroup strokeBrush = new BrushElementGroup();
+			strokeBrush.BrushElements.Add( new SolidFillBrushElement( Color.Lime ) );
+			gauge.StrokeElement = new StrokeElement();
+			gauge.StrokeElement.Thickness = 6;
+			gauge.StrokeElement.BrushElement = strokeBrush;
+
+			Bitmap bitmap;
+			component.Render( out bitmap );
+			Assert.Equal( Color.Lime.ToArgb(), bitmap.GetPixel( 26, 50 ).ToArgb() );
+			Assert.Equal( Color.Red.ToArgb(), bitmap.GetPixel( 40, 50 ).ToArgb() );
+			Assert.Equal( Color.Blue.ToArgb(), bitmap.GetPixel( 85, 50 ).ToArgb() );
+			bitmap.Dispose();
+
+			imageBrush.ImageFit = ImageFit.Center;
+			component.Render( out bitmap );
+			Assert.Equal( Color.Red.ToArgb(), bitmap.GetPixel( 59, 50 ).ToArgb() );
+			Assert.Equal( Color.Blue.ToArgb(), bitmap.GetPixel( 65, 50 ).ToArgb() );
+			bitmap.Dispose();
+		}
+
+		[Fact]
+		public void PrimitivesKeepTheirShapeWhenClonedOrSegmented()
+		{
+			Box box = new Box( new Rectangle( 0, 0, 100, 10 ) );
+			Assert.Equal( new[] { new Rectangle( 75, 0, 25, 10 ), new Rectangle( 25, 0, 25, 10 ) },
+				box.Segment( 0.25, Direction.Left ).Select( b => b.Bounds ) );
+
+			Wedge wedge = new Wedge();
+			wedge.CornerExtent = 40;
+			wedge.CornerSplineTension = 0.2;
+			wedge.Key = "corner";
+			Wedge clone = wedge.Clone();
+			Assert.Equal( 40, clone.CornerExtent );
+			Assert.Equal( 0.2, clone.CornerSplineTension );
+			Assert.Equal( "corner", clone.Key );
+
+			GraphicsContext context = new GraphicsContext();
+			context.CombineMode = CombineMode.Intersect;
+			Assert.Equal( CombineMode.Intersect, context.Clone().CombineMode );
 		}
 
 		[Fact]

@@ -102,6 +102,30 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
+		public void NeedlesWithoutAShadowAreAddedAndDrawn()
+		{
+			TestGaugeComponent component = new TestGaugeComponent( 300, 200 );
+			LinearGaugeRange range;
+			LinearGaugeNeedle needle;
+			LinearGaugeScale scale = AddScale( component, LinearOrientation.Vertical, out range, out needle );
+			LinearGaugeNeedle bare = new LinearGaugeNeedle();
+			bare.Shadow = null;
+			bare.Value = 20.0;
+			scale.Markers.Add( bare );
+			RadialGaugeNeedle radial = new RadialGaugeNeedle();
+			radial.Shadow = null;
+			RadialGaugeScale radialScale = new RadialGaugeScale();
+			radialScale.Axis = new NumericAxis( 0, 100, 10 );
+			radialScale.Markers.Add( radial );
+			component.Gauges.AddRadialGauge().Scales.Add( radialScale );
+
+			List<Primitive> scene = component.Render().Cast<Primitive>().ToList();
+
+			Assert.Single( scene, p => p.Element == bare );
+			Assert.Single( scene, p => p.Element == radial );
+		}
+
+		[Fact]
 		public void ValueOutsideTheAxisDrawsNoNeedle()
 		{
 			TestGaugeComponent component = new TestGaugeComponent( 300, 200 );

@@ -71,5 +71,14 @@ namespace UltraWinGauge.Tests
 			Assert.Equal( 120.0, loadedScale.Markers[ 0 ].Value );
 			Assert.Equal( 162, loadedScale.Markers[ 0 ].Map( 120.0 ), 6 );
 		}
+
+		[Fact]
+		public void LabelAppearanceWithOnlyABrushIsPersisted()
+		{
+			LabelAppearance labels = new LabelAppearance( null );
+			Assert.False( labels.ShouldSerialize() );
+			labels.BrushElement = new SolidFillBrushElement( Color.Black );
+			Assert.True( labels.ShouldSerialize() );
+		}
 	}
 }

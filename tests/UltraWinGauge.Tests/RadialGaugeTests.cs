@@ -175,6 +175,42 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
+		public void WholeNumberLabelsAndAnOutlineOnlyScaleAreDrawn()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeRange range;
+			RadialGaugeNeedle needle;
+			RadialGaugeScale scale = AddScale( component, out range, out needle );
+			scale.Axis = new NumericAxis( 0, 5e9, 2.5e9 );
+			scale.Labels.FormatString = "<DATA_VALUE:d>";
+			scale.BrushElement = null;
+			scale.StrokeElement = new StrokeElement( Color.Blue );
+
+			List<Primitive> scene = component.Render().Cast<Primitive>().ToList();
+
+			Assert.Equal( new[] { "0", "2500000000", "5000000000" },
+				scene.OfType<Text>().Where( t => t.Element == scale.Labels ).Select( t => t.TextString ) );
+			Assert.Single( scene.OfType<Arc>(), p => p.Element == scale );
+		}
+
+		[Fact]
+		public void AxesTakeNaNAsNoValueAndRunDownWhenDescending()
+		{
+			NumericAxis axis = new NumericAxis( 0, 10, 2 );
+			Assert.Equal( axis.GetTickmarkValues(), axis.GetTickmarkValues( double.NaN, double.NaN, double.NaN ) );
+			Assert.Equal( new[] { 10.0, 8, 6, 4, 2, 0 }, new NumericAxis( 10, 0, -2 ).GetTickmarkValues() );
+			Assert.Equal( new[] { 8.0, 6 }, new NumericAxis( 10, 0, -2 ).GetTickmarkValues( 1, 2, 5 ) );
+
+			DateTime day = new DateTime( 2000, 1, 1 );
+			TimeAxis time = new TimeAxis( day, day.AddDays( 2 ), TimeSpan.FromDays( 1 ) );
+			Assert.Equal( time.GetTickmarkValues(), time.GetTickmarkValues( double.NaN, double.NaN, double.NaN ) );
+			Assert.Equal( new[] { day.AddDays( 2 ), day.AddDays( 1 ), day },
+				new TimeAxis( day.AddDays( 2 ), day, TimeSpan.FromDays( -1 ) ).GetTickmarkValues() );
+
+			Assert.Equal( 0.25, MathUtil.AsFraction( 30, 20, 60 ) );
+		}
+
+		[Fact]
 		public void PointOnTheDialMapsBackToTheNeedleValue()
 		{
 			TestGaugeComponent component = new TestGaugeComponent();

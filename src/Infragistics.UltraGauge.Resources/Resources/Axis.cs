@@ -84,8 +84,8 @@ namespace Infragistics.UltraGauge.Resources
 		/// Returns the tickmark values.
 		/// </summary>
 		/// <param name="frequency">The frequency of the major tickmarks. Double.NaN indicates no frequency.</param>
-		/// <param name="postInitial">The number to add to the starting value. Must be &gt;=0. Double.NaN indicates no post initial value.</param>
-		/// <param name="preTerminal">The number to subtract from the ending value. Must be &gt;=0. Double.NaN indicates no pre terminal value.</param>
+		/// <param name="postInitial">The number to move the starting value toward the ending value. Must be &gt;=0. Double.NaN indicates no post initial value.</param>
+		/// <param name="preTerminal">The number to move the ending value toward the starting value. Must be &gt;=0. Double.NaN indicates no pre terminal value.</param>
 		/// <returns>The array of values for the major tickmarks.</returns>
 		public abstract Array GetTickmarkValues( double frequency, 
 												double postInitial, 

@@ -146,8 +146,8 @@ namespace Infragistics.UltraGauge.Resources
 		/// essentially the input angle or the mapped value if available.
 		/// </summary>
 		/// <param name="frequency">The frequency of the major tickmarks.</param>
-		/// <param name="postInitial">The number to add to the starting value.</param>
-		/// <param name="preTerminal">The number to subtract from the ending value.</param>
+		/// <param name="postInitial">The number to move the starting value toward the ending value.</param>
+		/// <param name="preTerminal">The number to move the ending value toward the starting value.</param>
 		/// <returns>The tickmark values, or <b>null</b> if the interval does not lead from the start to the end value.</returns>
 		public virtual double[] GetNumericTickmarks(double frequency,
 													double postInitial,
@@ -162,16 +162,16 @@ namespace Infragistics.UltraGauge.Resources
 			decimal dStartValue = (decimal)(StartValue);
 			decimal dEndValue = (decimal)(EndValue);
 			decimal dTickmarkInterval = (decimal)(TickmarkInterval);
-			decimal dFrequency = (decimal)(frequency);
-			decimal dPostInitial = (decimal)(postInitial);
-			decimal dPreTerminal = (decimal)(preTerminal);
+			decimal dFrequency = double.IsNaN(frequency) ? 0 : (decimal)(frequency);
+			decimal dPostInitial = double.IsNaN(postInitial) ? 0 : (decimal)(postInitial);
+			decimal dPreTerminal = double.IsNaN(preTerminal) ? 0 : (decimal)(preTerminal);
 
 
 			if (dFrequency == 0)
 				dFrequency = 1;
 
-			for (decimal number = dStartValue + dPostInitial;
-				number <= dEndValue - dPreTerminal;
+			for (decimal number = dStartValue + dPostInitial * Math.Sign(dTickmarkInterval);
+				dTickmarkInterval > 0 ? number <= dEndValue - dPreTerminal : number >= dEndValue + dPreTerminal;
 				number += dTickmarkInterval * dFrequency)
 				tickmarks.Add((double)number);
 
@@ -186,8 +186,8 @@ namespace Infragistics.UltraGauge.Resources
 		/// Returns the tickmark values.
 		/// </summary>
 		/// <param name="frequency">The frequency of the major tickmarks. Double.NaN indicates no frequency.</param>
-		/// <param name="postInitial">The number to add to the starting value. Must be &gt;=0. Double.NaN indicates no post initial value.</param>
-		/// <param name="preTerminal">The number to subtract from the ending value. Must be &gt;=0. Double.NaN indicates no pre terminal value.</param>
+		/// <param name="postInitial">The number to move the starting value toward the ending value. Must be &gt;=0. Double.NaN indicates no post initial value.</param>
+		/// <param name="preTerminal">The number to move the ending value toward the starting value. Must be &gt;=0. Double.NaN indicates no pre terminal value.</param>
 		/// <returns>The array of values for the major tickmarks.</returns>
 		public override Array GetTickmarkValues(double frequency,
 												double postInitial,

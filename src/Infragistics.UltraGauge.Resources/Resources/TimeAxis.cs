@@ -131,15 +131,19 @@ namespace Infragistics.UltraGauge.Resources
 		/// Returns the DateTime at each tickmark in the specifed range.
 		/// </summary>
 		/// <param name="frequency">The frequency of the major tickmarks.</param>
-		/// <param name="postInitial">The number in ticks to add to the starting value.</param>
-		/// <param name="preTerminal">The number in ticks to subtract from the ending value.</param>
+		/// <param name="postInitial">The number in ticks to move the starting value toward the ending value.</param>
+		/// <param name="preTerminal">The number in ticks to move the ending value toward the starting value.</param>
 		/// <returns>The tickmark values, or <b>null</b> if the interval is not usable for the range.</returns>
 		public virtual DateTime[] GetDateTimeTickmarks(double frequency,
 														double postInitial,
 														double preTerminal)
 		{
-			if (frequency == 0)
+			if (frequency == 0 || double.IsNaN(frequency))
 				frequency = 1;
+			if (double.IsNaN(postInitial))
+				postInitial = 0;
+			if (double.IsNaN(preTerminal))
+				preTerminal = 0;
 
 			if ((this.StartValue > this.EndValue && this.TickmarkInterval.Ticks >= 0) ||
 				(this.EndValue > this.StartValue && this.TickmarkInterval.Ticks <= 0) ||
@@ -150,8 +154,9 @@ namespace Infragistics.UltraGauge.Resources
 			ArrayList tickmarks = new ArrayList();
 			DateTime endValue   = this.EndValue;
 
-			for (DateTime tickMark = StartValue + new TimeSpan((long)postInitial);
-				tickMark <= endValue - new TimeSpan((long)preTerminal);
+			int direction = Math.Sign(this.TickmarkInterval.Ticks);
+			for (DateTime tickMark = StartValue + new TimeSpan((long)postInitial * direction);
+				direction > 0 ? tickMark <= endValue - new TimeSpan((long)preTerminal) : tickMark >= endValue + new TimeSpan((long)preTerminal);
 				tickMark += new TimeSpan((long)(this.TickmarkInterval.Ticks * frequency) ))
 				tickmarks.Add(tickMark);
 
@@ -166,8 +171,8 @@ namespace Infragistics.UltraGauge.Resources
 		/// Returns the tickmark values.
 		/// </summary>
 		/// <param name="frequency">The frequency of the major tickmarks.</param>
-		/// <param name="postInitial">The number in ticks to add to the starting value.</param>
-		/// <param name="preTerminal">The number in ticks to subtract from the ending value.</param>
+		/// <param name="postInitial">The number in ticks to move the starting value toward the ending value.</param>
+		/// <param name="preTerminal">The number in ticks to move the ending value toward the starting value.</param>
 		/// <returns>The array of values for the major tickmarks.</returns>
 		public override Array GetTickmarkValues(double frequency, 
 												double postInitial, 

@@ -102,7 +102,9 @@ namespace Infragistics.UltraGauge.Resources
 					Graphics g = Graphics.FromImage(bitmap);
 					PointF position = new PointF(bounds.Width / 2 - image.Width / 2f, bounds.Height / 2 - image.Height / 2f);
 					g.DrawImage(image, position);
+					g.Dispose();
 					textureBrush = new System.Drawing.TextureBrush(bitmap);
+					bitmap.Dispose();
 					break;
 				case ImageFit.Tile:
 				default:
@@ -111,7 +113,7 @@ namespace Infragistics.UltraGauge.Resources
 						break;
 					}
 			}
-			textureBrush.TranslateTransform(bounds.X, bounds.Y);
+			textureBrush.TranslateTransform(bounds.X, bounds.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
 			return textureBrush;
 		}
 

@@ -255,7 +255,7 @@ namespace Infragistics.UltraGauge.Resources
         /// <returns></returns>
         public virtual bool IsVisible()
         {
-            bool isVisible = this.Thickness > 0 && this.BrushElement != null && Color != Color.Empty && Color != Color.Transparent;
+            bool isVisible = this.Thickness > 0 && (this.BrushElement != null || (Color != Color.Empty && Color != Color.Transparent));
 
             return isVisible;
         }

@@ -702,7 +702,10 @@ namespace Infragistics.UltraGauge.Resources.Render
 						if (brush != null)
 						{
 							if (pen != null)
+							{
+								pen.Brush = brush;
 								this.Graphics.DrawPath(pen, path);
+							}
 							else
 								this.Graphics.FillPath(brush, path);
 						}

@@ -395,7 +395,8 @@ namespace Infragistics.UltraGauge.Resources
 		{
 			base.SetComponent(gaugeComponent);
 
-			this.Shadow.SetComponent( gaugeComponent );
+			if ( null != this.Shadow )
+				this.Shadow.SetComponent( gaugeComponent );
 		}
 
 		#endregion // SetComponent

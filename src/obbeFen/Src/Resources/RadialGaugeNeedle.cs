@@ -553,7 +553,8 @@ namespace Infragistics.UltraGauge.Resources
 			this.Anchor.SetComponent(this.GaugeComponent);
 			this.BackAnchor.SetComponent(this.GaugeComponent);
 
-			this.Shadow.SetComponent(this.GaugeComponent);
+			if (null != this.Shadow)
+				this.Shadow.SetComponent(this.GaugeComponent);
 		}
 
 		#endregion //SetComponent

@@ -34,7 +34,7 @@ namespace Infragistics.UltraGauge.Resources
 		#region AsFraction
 		public static double AsFraction(double value, double minValue, double maxValue)
 		{
-			return minValue + ((double)value / (maxValue - minValue));
+			return ((double)value - minValue) / (maxValue - minValue);
 		}
 		#endregion
 
