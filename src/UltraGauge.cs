@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinGauge
 	/// </summary>
 	// Use UltraLicenseProvider. Also use UltraLicense to verify the license instead of just
 	// the CompiledLicense flag which would use the default license.
-	[System.ComponentModel.Designer("Infragistics.UltraGauge.Design.UltraWinGaugeDesigner, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[System.ComponentModel.Designer("Infragistics.UltraGauge.Design.UltraWinGaugeDesigner, " + AssemblyRef.GaugeDesignDll)]
 	[LicenseProvider( typeof( Infragistics.Shared.UltraLicenseProvider ) )]
 	[ UltraLicense( "UltraGauge" ) ]
 	[ToolboxBitmap( typeof( UltraGauge ), "UltraGauge.png" )]
@@ -385,7 +385,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// </summary>
 		/// <param name="filePath">file name</param>
 		/// <param name="imageType">image format</param>
-		/// <param name="size">size of the preset</param>
+		/// <param name="size">size of the image</param>
 		public virtual void SaveTo( string filePath, Infragistics.UltraGauge.Resources.GaugeImageType imageType, System.Drawing.Size size )
 		{
 			using ( System.IO.FileStream stream = System.IO.File.Create( filePath ) )
@@ -400,7 +400,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// </summary>
 		/// <param name="stream">stream</param>
 		/// <param name="imageType">image format</param>
-		/// <param name="size">size of the preset</param>
+		/// <param name="size">size of the image</param>
 		public virtual void SaveTo( System.IO.Stream stream, Infragistics.UltraGauge.Resources.GaugeImageType imageType, System.Drawing.Size size )
 		{
 			using ( System.Drawing.Bitmap bitmap = new Bitmap( size.Width, size.Height ) )
@@ -1180,9 +1180,9 @@ namespace Infragistics.Win.UltraWinGauge
 						Infragistics.UltraGauge.Resources.Primitive p = primitives[i];
 						using ( GraphicsPath path = new GraphicsPath( ) )
 						{
-							Infragistics.UltraGauge.Resources.Polygon ppolygon = p as Infragistics.UltraGauge.Resources.Polygon;
-							if ( null != ppolygon )
-								path.AddPolygon( ppolygon.Points );
+							Infragistics.UltraGauge.Resources.Polygon otherPolygon = p as Infragistics.UltraGauge.Resources.Polygon;
+							if ( null != otherPolygon )
+								path.AddPolygon( otherPolygon.Points );
 
 							region.Exclude( path );
 						}

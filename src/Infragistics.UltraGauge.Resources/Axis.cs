@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
+using Infragistics.Win.UltraWinGauge;
 
 namespace Infragistics.UltraGauge.Resources
 {
@@ -16,7 +17,7 @@ namespace Infragistics.UltraGauge.Resources
 	/// <seealso cref="NeedlePointer.Axis"/>
 	/// <seealso cref="ValuePointer.Axis"/>
 	/// <seealso cref="RangeCollection.Axis"/>
-	[Editor("Infragistics.UltraGauge.Resources.Editor.AxisEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+	[Editor("Infragistics.UltraGauge.Resources.Editor.AxisEditor, " + AssemblyRef.GaugeDesignDll, typeof(UITypeEditor))]
 	public abstract class Axis : GaugeCollectionObject
 	{
 		#region Constructor

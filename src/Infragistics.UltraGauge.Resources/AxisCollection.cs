@@ -2,13 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGauge;
 
 namespace Infragistics.UltraGauge.Resources
 {
 	/// <summary>
 	/// Represents a collection of axis objects.
 	/// </summary>
-	[Editor("Infragistics.UltraGauge.Resources.Editor.ScaleCollectionEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+	[Editor("Infragistics.UltraGauge.Resources.Editor.ScaleCollectionEditor, " + AssemblyRef.GaugeDesignDll, typeof(System.Drawing.Design.UITypeEditor))]
 	public class AxisCollection : GaugeCollectionBase
 	{
 		#region Constructors

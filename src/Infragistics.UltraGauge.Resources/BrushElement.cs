@@ -10,7 +10,7 @@ namespace Infragistics.UltraGauge.Resources
 	/// <summary>
 	/// The base class for brush elements.
 	/// </summary>
-	[Editor( "Infragistics.UltraGauge.Resources.Editor.BrushElementEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof( UITypeEditor ) )]
+	[Editor( "Infragistics.UltraGauge.Resources.Editor.BrushElementEditor, " + AssemblyRef.GaugeDesignDll, typeof( UITypeEditor ) )]
 	public abstract class BrushElement : GaugeCollectionObject
 	{
 		#region Constructor
@@ -23,7 +23,7 @@ namespace Infragistics.UltraGauge.Resources
 
 		public virtual Brush GetBrush( Rectangle bounds )
 		{
-			return this.GetBrush( new RectangleF( (float)bounds.Left, (float)bounds.Top, (float)bounds.Width, (float)bounds.Height ) );
+			return this.GetBrush( new RectangleF( bounds.Left, bounds.Top, bounds.Width, bounds.Height ) );
 		}
 
 		/// <summary>

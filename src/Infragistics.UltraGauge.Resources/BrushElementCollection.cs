@@ -12,7 +12,7 @@ namespace Infragistics.UltraGauge.Resources
 	/// <p class="body">Brush elements provides a way to fill shapes or text with a color or gradient.</p>
 	/// <p class="body">Brushes may have different complexity ranging from one color to multiple color to a title-able image.</p>
 	/// </remarks>
-	[Editor( "Infragistics.UltraGauge.Resources.Editor.BrushElementCollectionEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof( UITypeEditor ) )]
+	[Editor( "Infragistics.UltraGauge.Resources.Editor.BrushElementCollectionEditor, " + AssemblyRef.GaugeDesignDll, typeof( UITypeEditor ) )]
 	public class BrushElementCollection : GaugeCollectionBase
 	{
 		/// <summary>

@@ -64,7 +64,7 @@ namespace Infragistics.UltraGauge.Resources
 		protected internal override GaugeCollectionObject OnClone()
 		{
 			BrushElementGroup group = new BrushElementGroup( this.GaugeComponent );
-			foreach ( BrushElement brushElement in (System.Collections.IEnumerable)this.BrushElements )
+			foreach ( BrushElement brushElement in this.BrushElements )
 				group.BrushElements.Add( brushElement.OnClone() as BrushElement );
 			return group;
 		}

@@ -81,14 +81,14 @@ namespace Infragistics.UltraGauge.Resources
 		/// </summary>
 		public virtual ColorStop Clone( )
 		{
-			ColorStop shadow = new ColorStop( )
+			ColorStop clone = new ColorStop( )
 			{
 				Color = this.Color
 			};
-			shadow.SetComponent( this.GaugeComponent );
-			shadow.Key = Key;
-			shadow.Stop = this.Stop;
-			return shadow;
+			clone.SetComponent( this.GaugeComponent );
+			clone.Key = Key;
+			clone.Stop = this.Stop;
+			return clone;
 		}
 		#endregion // Clone
 

@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
+using Infragistics.Win.UltraWinGauge;
 
 namespace Infragistics.UltraGauge.Resources
 {
@@ -14,7 +15,7 @@ namespace Infragistics.UltraGauge.Resources
 	/// <remarks>
 	/// <p class="body"><see cref="ColorStopCollection"/> objects define color stops used to blend colors used in creating color gradients.</p>
 	/// </remarks>
-	[Editor( "Infragistics.UltraGauge.Resources.Editor.ColorStopCollectionEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof( UITypeEditor ) )]
+	[Editor( "Infragistics.UltraGauge.Resources.Editor.ColorStopCollectionEditor, " + AssemblyRef.GaugeDesignDll, typeof( UITypeEditor ) )]
 	public class ColorStopCollection : GaugeCollectionBase
 	{
 		/// <summary>

@@ -1,12 +1,13 @@
 using System;
 using Infragistics.UltraGauge.Resources;
+using Infragistics.Win.UltraWinGauge;
 
 namespace Infragistics.UltraGauge.Resources
 {
 	/// <summary>
 	/// Defines a strongly typed collection of <see cref="Gauge"/> objects.
 	/// </summary>
-	[System.ComponentModel.Editor("Infragistics.UltraGauge.Resources.Editor.GaugeCollectionEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+	[System.ComponentModel.Editor("Infragistics.UltraGauge.Resources.Editor.GaugeCollectionEditor, " + AssemblyRef.GaugeDesignDll, typeof(System.Drawing.Design.UITypeEditor))]
 	public class GaugeCollection : GaugeCollectionBase
 	{
         #region Constructor

@@ -38,7 +38,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <returns>The object with the specified key if found. Null if the object is not found.</returns>
 		protected virtual GaugeCollectionObject FromKey( string key )
 		{
-			foreach ( GaugeCollectionObject o in (IEnumerable)this )
+			foreach ( GaugeCollectionObject o in this )
 			{
 				if ( o.Key == key )
 					return o;
@@ -390,7 +390,7 @@ namespace Infragistics.UltraGauge.Resources
 		{
 			base.SetComponent( gaugeComponent );
 			
-			foreach ( object o in (IEnumerable)this )
+			foreach ( object o in this )
 			{
 				GaugeAppearanceObject ao = o as GaugeAppearanceObject;
 				if ( ao != null )

@@ -117,7 +117,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Gets or sets the marker value.
 		/// </summary>
-		[Editor( "Infragistics.UltraGauge.Resources.Editor.ScalarValueEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof( System.Drawing.Design.UITypeEditor ) )]
+		[Editor( "Infragistics.UltraGauge.Resources.Editor.ScalarValueEditor, " + AssemblyRef.GaugeDesignDll, typeof( System.Drawing.Design.UITypeEditor ) )]
 		[TypeConverter( typeof( ScalarValueConverter ) )]
 		[DefaultValue( null )]
 		[NotifyParentProperty( true )]
@@ -252,7 +252,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Gets or sets the marker precision.
 		/// </summary>
-		[Editor( "Infragistics.UltraGauge.Resources.Editor.ScalarValueEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof( System.Drawing.Design.UITypeEditor ) )]
+		[Editor( "Infragistics.UltraGauge.Resources.Editor.ScalarValueEditor, " + AssemblyRef.GaugeDesignDll, typeof( System.Drawing.Design.UITypeEditor ) )]
 		[LocalizedDescription( "SR_GaugeMarker_Precision" )]
 		[TypeConverter( typeof( ScalarValueConverter ) )]
 		[DefaultValue( null )]

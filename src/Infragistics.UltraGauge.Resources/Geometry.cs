@@ -276,9 +276,9 @@ namespace Infragistics.UltraGauge.Resources
         public static double AngularToCartesianReverse(PointF point, PointF center, double radius, bool invertPerpendicular)
 		{
 			if (invertPerpendicular)
-				return (Math.Atan((double)((point.X - center.X) / (point.Y - center.Y))));
+				return (Math.Atan((point.X - center.X) / (point.Y - center.Y)));
 
-			return (Math.Atan((double)((point.Y - center.Y) / (point.X - center.X))));
+			return (Math.Atan((point.Y - center.Y) / (point.X - center.X)));
 		}
 
 		/// <summary>
@@ -339,11 +339,11 @@ namespace Infragistics.UltraGauge.Resources
 			double cos = Math.Cos(theta);
 			double sin = Math.Sin(theta);
 
-			double extent2 = halfHeight * halfHeight / (1 - eccentricity * Math.Pow(cos, 2));
+			double radius = halfHeight * halfHeight / (1 - eccentricity * Math.Pow(cos, 2));
 
-			extent2 = (Math.Sqrt(extent2) * extent) / 100;
+			radius = (Math.Sqrt(radius) * extent) / 100;
 
-			return new PointF((float)(extent2 * cos + center.X), (float)(extent2 * sin + center.Y));
+			return new PointF((float)(radius * cos + center.X), (float)(radius * sin + center.Y));
 		}
 
 		#endregion // (double,double,PointF,double,double)

@@ -30,7 +30,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Creates a new LinearGaugeNeedle instance.
 		/// </summary>
-		public LinearGaugeNeedle() : this((IGaugeComponent)null)
+		public LinearGaugeNeedle() : this(null)
 		{
 		}
 

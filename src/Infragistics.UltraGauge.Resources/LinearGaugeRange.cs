@@ -15,7 +15,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Initializes a new instance of <see cref="LinearGaugeRange"/>
 		/// </summary>
-		public LinearGaugeRange( ) : this( (IGaugeComponent)null )
+		public LinearGaugeRange( ) : this( null )
 		{
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing.Design;
 using System.ComponentModel;
+using Infragistics.Win.UltraWinGauge;
 
 namespace Infragistics.UltraGauge.Resources
 {
@@ -11,7 +12,7 @@ namespace Infragistics.UltraGauge.Resources
 	/// </summary>
 	/// <seealso cref="LinearGauge.Scales"/>
 	/// <seealso cref="LinearGaugeScale"/>
-	[ Editor( "Infragistics.UltraGauge.Resources.Editor.LinearGaugeScaleCollectionEditor, Fensarix.Win.UltraGauge.v19.2.Design, Version=19.2.20192.134, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof( UITypeEditor ) ) ]
+	[ Editor( "Infragistics.UltraGauge.Resources.Editor.LinearGaugeScaleCollectionEditor, " + AssemblyRef.GaugeDesignDll, typeof( UITypeEditor ) ) ]
 	public class LinearGaugeScaleCollection : GaugeCollectionBase
 	{
 		#region Private Variables

@@ -183,14 +183,14 @@ namespace Infragistics.UltraGauge.Resources
 		/// </summary>
 		public virtual Margin Clone( )
 		{
-            Margin shadow = new Margin();
-            shadow.Top = this.Top;
-            shadow.Bottom = this.Bottom;
-            shadow.Left = this.Left;
-            shadow.Right = this.Right;
-            shadow.Measure = this.Measure;
-            shadow.SetComponent( this.GaugeComponent );
-			return shadow;
+            Margin clone = new Margin();
+            clone.Top = this.Top;
+            clone.Bottom = this.Bottom;
+            clone.Left = this.Left;
+            clone.Right = this.Right;
+            clone.Measure = this.Measure;
+            clone.SetComponent( this.GaugeComponent );
+			return clone;
 		}
 
 		#endregion //Clone

@@ -34,7 +34,7 @@ namespace Infragistics.UltraGauge.Resources
 		#region AsFraction
 		public static double AsFraction(double value, double minValue, double maxValue)
 		{
-			return ((double)value - minValue) / (maxValue - minValue);
+			return (value - minValue) / (maxValue - minValue);
 		}
 		#endregion
 
@@ -50,7 +50,7 @@ namespace Infragistics.UltraGauge.Resources
 			if (value == 0.0)
 				return 0.0;
 
-			return precision * (double)System.Math.Round(value / precision);
+			return precision * System.Math.Round(value / precision);
 		}
 		#endregion
 

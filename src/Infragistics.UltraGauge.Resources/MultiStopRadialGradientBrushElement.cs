@@ -108,7 +108,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// </summary>
 		public virtual MultiStopRadialGradientBrushElement Clone()
 		{
-			MultiStopRadialGradientBrushElement shadow = new MultiStopRadialGradientBrushElement( )
+			MultiStopRadialGradientBrushElement clone = new MultiStopRadialGradientBrushElement( )
 			{
 				CenterPoint = this.CenterPoint,
 				CenterPointMeasure = this.CenterPointMeasure,
@@ -121,8 +121,8 @@ namespace Infragistics.UltraGauge.Resources
 				RelativeClipBoundsMeasure = this.RelativeClipBoundsMeasure,
 				Rotation = this.Rotation
 			};
-			shadow.SetComponent( this.GaugeComponent );
-			return shadow;
+			clone.SetComponent( this.GaugeComponent );
+			return clone;
 		}
 
 		#endregion //Clone

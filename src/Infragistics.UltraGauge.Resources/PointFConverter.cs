@@ -57,9 +57,9 @@ namespace Infragistics.UltraGauge.Resources
 					culture = CultureInfo.InvariantCulture;
 
 					char sep = culture.TextInfo.ListSeparator[0];
-					TypeConverter intConverter = TypeDescriptor.GetConverter(typeof(float));
+					TypeConverter floatConverter = TypeDescriptor.GetConverter(typeof(float));
 
-					// check for a string formatted like dot.NET does (e.g. {X=999, Y=222})
+					// check for a string formatted like .NET does (e.g. {X=999, Y=222})
 					//
 					Match match = Regex.Match(stringValue, "{X=(\\d+)" + sep.ToString() + "\\s*Y=(\\d+)}");
 
@@ -67,8 +67,8 @@ namespace Infragistics.UltraGauge.Resources
 
 					if ( match.Success )
 					{
-						x = (float)intConverter.ConvertFromString(context, culture, match.Groups[1].Value);
-						y = (float)intConverter.ConvertFromString(context, culture, match.Groups[2].Value);
+						x = (float)floatConverter.ConvertFromString(context, culture, match.Groups[1].Value);
+						y = (float)floatConverter.ConvertFromString(context, culture, match.Groups[2].Value);
 
 						return new PointF(x, y);
 					}
@@ -77,7 +77,7 @@ namespace Infragistics.UltraGauge.Resources
 					float[] values = new float[tok.Length];
 
 					for (int i = 0; i < values.Length; i++)
-						values[i] = (float)intConverter.ConvertFromString(context, culture, tok[i]);
+						values[i] = (float)floatConverter.ConvertFromString(context, culture, tok[i]);
 
 					if (values.Length != 2)
 						throw new ArgumentException();
@@ -113,12 +113,12 @@ namespace Infragistics.UltraGauge.Resources
 
 				culture = CultureInfo.InvariantCulture;
 				string sep = culture.TextInfo.ListSeparator + " ";
-				TypeConverter intConverter = TypeDescriptor.GetConverter(typeof(float));
+				TypeConverter floatConverter = TypeDescriptor.GetConverter(typeof(float));
 				string[] args = new string[2];
 				int nArg = 0;
 
-				args[nArg++] = intConverter.ConvertToString(context, culture, point.X);
-				args[nArg++] = intConverter.ConvertToString(context, culture, point.Y);
+				args[nArg++] = floatConverter.ConvertToString(context, culture, point.X);
+				args[nArg++] = floatConverter.ConvertToString(context, culture, point.Y);
 
 				return string.Join(sep, args);
 			}

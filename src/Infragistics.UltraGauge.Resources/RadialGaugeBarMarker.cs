@@ -22,7 +22,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Initializes a new instance of <see cref="RadialGaugeBarMarker"/>
 		/// </summary>
-		public RadialGaugeBarMarker( ) : this( (IGaugeComponent)null )
+		public RadialGaugeBarMarker( ) : this( null )
 		{
 		}
 

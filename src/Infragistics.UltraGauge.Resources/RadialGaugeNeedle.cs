@@ -36,7 +36,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Creates a new RadialGaugeNeedle instance.
 		/// </summary>
-		public RadialGaugeNeedle() : this((IGaugeComponent)null)
+		public RadialGaugeNeedle() : this(null)
 		{
 		}
 

@@ -25,7 +25,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// <summary>
 		/// Creates a new RadialGaugeRange instance.
 		/// </summary>
-		public RadialGaugeRange() : this((IGaugeComponent)null)
+		public RadialGaugeRange() : this(null)
 		{
 		}
 

@@ -16,7 +16,7 @@ namespace Infragistics.UltraGauge.Resources
         /// <summary>
         /// Initializes a new <see cref="RadialGradientBrushElement"/> instance.
         /// </summary>
-        public RadialGradientBrushElement() : this((IGaugeComponent)null)
+        public RadialGradientBrushElement() : this(null)
         {
         }
 

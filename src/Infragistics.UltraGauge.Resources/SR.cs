@@ -23,8 +23,7 @@ namespace Infragistics.UltraGauge.Resources
 
 		private SR()
 		{
-			string resourceRoot = "Infragistics.Win.UltraWinGauge.Core.Strings";
-			this.resources = new ResourceManager(resourceRoot, this.GetType().Assembly);
+			this.resources = new ResourceManager(Infragistics.Win.UltraWinGauge.AssemblyRef.StringsResourceName, this.GetType().Assembly);
 		}
 		#endregion // Constructor
 

@@ -17,7 +17,7 @@ namespace Infragistics.UltraGauge.Resources
          /// <summary>
         /// Initializes a new <see cref="SimpleGradientBrushElement"/> instance.
         /// </summary>
-        public SimpleGradientBrushElement() : this((IGaugeComponent)null)
+        public SimpleGradientBrushElement() : this(null)
         {
         }
 
@@ -92,9 +92,7 @@ namespace Infragistics.UltraGauge.Resources
             if (bounds.Height <= 0 || bounds.Width <= 0)
                 return null;
 
-            Gradient gradientStyle = this.GradientStyle;
-
-            switch (gradientStyle)
+            switch (this.GradientStyle)
             {
                 case Gradient.BackwardDiagonal:
                     return new LinearGradientBrush(bounds, this.StartColor, this.EndColor, LinearGradientMode.BackwardDiagonal);
@@ -165,11 +163,11 @@ namespace Infragistics.UltraGauge.Resources
 
             }
         }
-        static PathGradientBrush GetPathGradientBrush(GraphicsPath graphicsPath, Color fillColor, Color fillStopColor, RectangleF bounds)
+        static PathGradientBrush GetPathGradientBrush(GraphicsPath graphicsPath, Color centerColor, Color surroundColor, RectangleF bounds)
         {
             PathGradientBrush brush = new PathGradientBrush(graphicsPath);
-            brush.CenterColor = fillColor;
-            brush.SurroundColors = new Color[] { fillStopColor };
+            brush.CenterColor = centerColor;
+            brush.SurroundColors = new Color[] { surroundColor };
             brush.CenterPoint = new PointF(bounds.Left + (bounds.Width / 2f), bounds.Top + (bounds.Height / 2f));
 
             return brush;

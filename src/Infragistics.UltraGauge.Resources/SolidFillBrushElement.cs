@@ -15,7 +15,7 @@ namespace Infragistics.UltraGauge.Resources
         /// <summary>
         /// Initializes a new <see cref="SolidFillBrushElement"/> instance.
         /// </summary>
-        public SolidFillBrushElement() : this((IGaugeComponent)null)
+        public SolidFillBrushElement() : this(null)
         {
         }
 
@@ -29,7 +29,7 @@ namespace Infragistics.UltraGauge.Resources
         /// <summary>
         /// Initializes a new <see cref="SolidFillBrushElement"/> instance.
         /// </summary>
-        public SolidFillBrushElement(Color color) : this((IGaugeComponent)null, color)
+        public SolidFillBrushElement(Color color) : this(null, color)
         {
         }
 

@@ -52,7 +52,7 @@ namespace Infragistics.UltraGauge.Resources
         /// Initializes a new <see cref="StrokeElement"/> instance.
         /// </summary>
         /// <param name="color"></param>
-        public StrokeElement(Color color) : this((IGaugeComponent)null)
+        public StrokeElement(Color color) : this(null)
         {
             this.Color = color;
         }
@@ -60,7 +60,7 @@ namespace Infragistics.UltraGauge.Resources
         /// <summary>
         /// Initializes a new <see cref="StrokeElement"/> instance.
         /// </summary>
-        public StrokeElement() : this((IGaugeComponent)null)
+        public StrokeElement() : this(null)
         {
         }
 

@@ -20,14 +20,14 @@ namespace Infragistics.UltraGauge.Resources.Render
 			this.Graphics = graphics;
 			lock (this.Graphics)
 			{
-				Win.UltraWinGauge.UltraGauge gauge = scene.GaugeComponent as Win.UltraWinGauge.UltraGauge;
+				Win.UltraWinGauge.UltraGauge ultraGauge = scene.GaugeComponent as Win.UltraWinGauge.UltraGauge;
 
 				Primitive highlight = null;
 
 				foreach (Primitive primitive in scene)
 				{
-					if (primitive.Element != null && gauge != null &&
-						gauge.DesignInteraction.SelectedObject ==
+					if (primitive.Element != null && ultraGauge != null &&
+						ultraGauge.DesignInteraction.SelectedObject ==
 						primitive.Element)
 					{
 						highlight = primitive;
@@ -57,9 +57,6 @@ namespace Infragistics.UltraGauge.Resources.Render
 				{
 					if (highlight != null)
 					{
-						System.Drawing.Drawing2D.SmoothingMode oldSmooth =
-							this.Graphics.SmoothingMode;
-
 						this.Graphics.SmoothingMode =
 							System.Drawing.Drawing2D.SmoothingMode.None;
 
@@ -413,24 +410,19 @@ namespace Infragistics.UltraGauge.Resources.Render
 						{
 							matrix.Translate(
 								text.BrushElement.RelativeBounds.X * (bounds.Width / 100f),
-								(float)text.BrushElement.RelativeBounds.Y * (bounds.Height / 100f));
+								text.BrushElement.RelativeBounds.Y * (bounds.Height / 100f));
 							matrix.Scale((float)width / (float)100,
 								(float)height / (float)100);
 						}
 						else
 						{
 							matrix.Translate(text.BrushElement.RelativeBounds.X, 
-								(float)text.BrushElement.RelativeBounds.Y);
+								text.BrushElement.RelativeBounds.Y);
 							float xScale = ((float)width / bounds.Width);
 							float yScale = ((float)height / bounds.Height);
 							matrix.Scale(xScale, yScale);
 						}
 						matrix.Translate(-bounds.Left, -bounds.Top);
-						if (matrix.IsInvertible)
-						{
-							System.Drawing.Drawing2D.Matrix invert = matrix.Clone();
-							invert.Invert();
-						}
 						System.Drawing.PointF[] transformPoints = new System.Drawing.PointF[]
 							{
 								new System.Drawing.PointF(bounds.Left, bounds.Top),
@@ -635,14 +627,14 @@ namespace Infragistics.UltraGauge.Resources.Render
 					if (brushEl.RelativeBoundsMeasure == Measure.Percent)
 					{
 						matrix.Translate(brushEl.RelativeBounds.X * (bounds.Width / 100),
-							(float)brushEl.RelativeBounds.Y * (bounds.Height / 100));
+							brushEl.RelativeBounds.Y * (bounds.Height / 100));
 						matrix.Scale((float)width / (float)100,
 							(float)height / (float)100);
 					}
 					else
 					{
 						matrix.Translate(brushEl.RelativeBounds.X,
-							(float)brushEl.RelativeBounds.Y);
+							brushEl.RelativeBounds.Y);
 						float xScale = ((float)width / bounds.Width);
 						float yScale = ((float)height / bounds.Height);
 						matrix.Scale(xScale, yScale);
