@@ -291,103 +291,98 @@ namespace Infragistics.UltraGauge.Resources
 
 				double startRadian = Geometry.DegreeToRadian(this.StartAngle);
 				double endRadian = Geometry.DegreeToRadian(this.EndAngle);
-				double calOutArcEccentricity = Geometry.Eccentricity(outer);
+				double outerEccentricity = Geometry.Eccentricity(outer);
 				PointF centerOfArc = Geometry.CenterOf(outer);
-				double perimInA = outer.Height/2;
-				double perimInB = inner.Height/2;
+				double outerHalfHeight = outer.Height/2;
+				double innerHalfHeight = inner.Height/2;
 			
-				double startRadianE = startRadian - (Math.PI * (100 + Expansion) / 100 - Math.PI);
-				double endRadianE = endRadian + (Math.PI * (100 + Expansion) / 100 - Math.PI);
+				double expandedStartRadian = startRadian - (Math.PI * (100 + Expansion) / 100 - Math.PI);
+				double expandedEndRadian = endRadian + (Math.PI * (100 + Expansion) / 100 - Math.PI);
 			
-				Geometry.EllipsePointAlternate(startRadian, calOutArcEccentricity, centerOfArc, perimInA, 100);
-				Geometry.EllipsePointAlternate(endRadian, calOutArcEccentricity, centerOfArc, perimInA, 100);
-				PointF inner_innerArcStart = Geometry.EllipsePointAlternate(startRadianE, calOutArcEccentricity, centerOfArc, perimInB, 100);
-				PointF inner_innerArcEnd = Geometry.EllipsePointAlternate(endRadianE, calOutArcEccentricity, centerOfArc, perimInB, 100);
+				PointF innerArcStart = Geometry.EllipsePointAlternate(expandedStartRadian, outerEccentricity, centerOfArc, innerHalfHeight, 100);
+				PointF innerArcEnd = Geometry.EllipsePointAlternate(expandedEndRadian, outerEccentricity, centerOfArc, innerHalfHeight, 100);
 			
-				RectangleF innerArc = outer;
-				SizeF offset2 = new SizeF(centerOfArc.X - inner_innerArcStart.X, centerOfArc.Y - inner_innerArcStart.Y);
-				innerArc.Offset(offset2.Width, offset2.Height);
-				innerArc.Inflate(-Math.Abs(offset2.Width), -Math.Abs(offset2.Height));
-				double innerArcStartEccentricity = Geometry.Eccentricity(innerArc);
-				float innerArcStartPerimIn = innerArc.Height/2;
+				RectangleF innerArcStartBounds = outer;
+				SizeF startOffset = new SizeF(centerOfArc.X - innerArcStart.X, centerOfArc.Y - innerArcStart.Y);
+				innerArcStartBounds.Offset(startOffset.Width, startOffset.Height);
+				innerArcStartBounds.Inflate(-Math.Abs(startOffset.Width), -Math.Abs(startOffset.Height));
+				double innerArcStartEccentricity = Geometry.Eccentricity(innerArcStartBounds);
+				float innerArcStartHalfHeight = innerArcStartBounds.Height/2;
 			
-				RectangleF innerArcEndArc = outer;
-				SizeF offsetEnd2 = new SizeF(centerOfArc.X - inner_innerArcEnd.X, centerOfArc.Y - inner_innerArcEnd.Y);
-				innerArcEndArc.Offset(offsetEnd2.Width,  offsetEnd2.Height);
-				innerArcEndArc.Inflate(-Math.Abs(offsetEnd2.Width), -Math.Abs(offsetEnd2.Height));
-				double innerArcEndEccentricity = Geometry.Eccentricity(innerArcEndArc);
-				float innerArcEndPerimIn = innerArcEndArc.Height/2;
+				RectangleF innerArcEndBounds = outer;
+				SizeF endOffset = new SizeF(centerOfArc.X - innerArcEnd.X, centerOfArc.Y - innerArcEnd.Y);
+				innerArcEndBounds.Offset(endOffset.Width,  endOffset.Height);
+				innerArcEndBounds.Inflate(-Math.Abs(endOffset.Width), -Math.Abs(endOffset.Height));
+				double innerArcEndEccentricity = Geometry.Eccentricity(innerArcEndBounds);
+				float innerArcEndHalfHeight = innerArcEndBounds.Height/2;
 			
-				PointF angle1innerroundCorner = Geometry.EllipsePointAlternate(startRadian,innerArcStartEccentricity, inner_innerArcStart, innerArcStartPerimIn, CornerExtent);
-				PointF angle2innerroundCorner = Geometry.EllipsePointAlternate(endRadian,innerArcEndEccentricity, inner_innerArcEnd, innerArcEndPerimIn, CornerExtent);
+				PointF startRoundCorner = Geometry.EllipsePointAlternate(startRadian,innerArcStartEccentricity, innerArcStart, innerArcStartHalfHeight, CornerExtent);
+				PointF endRoundCorner = Geometry.EllipsePointAlternate(endRadian,innerArcEndEccentricity, innerArcEnd, innerArcEndHalfHeight, CornerExtent);
 			
-				float u =(float) (Math.Abs(endRadian - startRadian) * ((100 - CornerExtent)/100));
-
-				PointF outmostEllipsePointAngle1Start = Geometry.EllipsePointAlternate(startRadian, calOutArcEccentricity, centerOfArc, perimInA, 100);
-				PointF outmostEllipsePointAngle1End = Geometry.EllipsePointAlternate(endRadian, calOutArcEccentricity, centerOfArc, perimInA, 100);
-				Geometry.RadianToDegree(u);
-				float angle1InnerStart = (float)Geometry.RadianToDegree(startRadianE);
-				float angle1InnerEnd = (float)Geometry.RadianToDegree(endRadianE);
-				float angle1InnerEx = angle1InnerEnd - angle1InnerStart;
+				PointF outerArcStart = Geometry.EllipsePointAlternate(startRadian, outerEccentricity, centerOfArc, outerHalfHeight, 100);
+				PointF outerArcEnd = Geometry.EllipsePointAlternate(endRadian, outerEccentricity, centerOfArc, outerHalfHeight, 100);
+				float innerStartAngle = (float)Geometry.RadianToDegree(expandedStartRadian);
+				float innerEndAngle = (float)Geometry.RadianToDegree(expandedEndRadian);
+				float innerSweepAngle = innerEndAngle - innerStartAngle;
 				if (this.Element is RadialGaugeBarMarker)
 				{
 					path.AddArc(outer, startAngle, sweepAngle);
-					path.AddArc(inner, angle1InnerEnd, -angle1InnerEx);
+					path.AddArc(inner, innerEndAngle, -innerSweepAngle);
 					path.CloseFigure();
 					return path;
 				}
 				
-				path.AddLine(inner_innerArcStart, angle1innerroundCorner);
-				PointF outmostEllipsePointStart = Geometry.EllipsePointAlternate(startRadian,innerArcStartEccentricity, inner_innerArcStart, innerArcStartPerimIn, 100);
-				PointF outmostEllipsePointEnd = Geometry.EllipsePointAlternate(endRadian,innerArcEndEccentricity, inner_innerArcEnd, innerArcEndPerimIn, 100);
+				path.AddLine(innerArcStart, startRoundCorner);
+				PointF startCornerOuterPoint = Geometry.EllipsePointAlternate(startRadian,innerArcStartEccentricity, innerArcStart, innerArcStartHalfHeight, 100);
+				PointF endCornerOuterPoint = Geometry.EllipsePointAlternate(endRadian,innerArcEndEccentricity, innerArcEnd, innerArcEndHalfHeight, 100);
 				
                
                 #region AddCurveForBeziers
                 //Add Curve to the InnerArc
-                if (angle1innerroundCorner != outmostEllipsePointAngle1Start)
+                if (startRoundCorner != outerArcStart)
                 {
                     if (this.CornerSplineTension > 0)
                     {
                         path.AddCurve(new PointF[] { 
-                        angle1innerroundCorner,
-                        new PointF((angle1innerroundCorner.X + outmostEllipsePointStart.X + outmostEllipsePointAngle1Start.X) / 3.0f, (angle1innerroundCorner.Y + outmostEllipsePointStart.Y + outmostEllipsePointAngle1Start.Y) / 3.0f),
-                        outmostEllipsePointAngle1Start }, (float)this.CornerSplineTension);
+                        startRoundCorner,
+                        new PointF((startRoundCorner.X + startCornerOuterPoint.X + outerArcStart.X) / 3.0f, (startRoundCorner.Y + startCornerOuterPoint.Y + outerArcStart.Y) / 3.0f),
+                        outerArcStart }, (float)this.CornerSplineTension);
                     }
                     else
                     {
-                        path.AddLine(angle1innerroundCorner, outmostEllipsePointAngle1Start);
+                        path.AddLine(startRoundCorner, outerArcStart);
                     }
                 }
                 path.AddArc(outer, startAngle, sweepAngle);
 
-                if (angle2innerroundCorner != outmostEllipsePointAngle1End)
+                if (endRoundCorner != outerArcEnd)
                 {
                     if (this.CornerSplineTension > 0)
                     {
                         path.AddCurve(new PointF[] { 
-                        outmostEllipsePointAngle1End,
-                        new PointF((angle2innerroundCorner.X + outmostEllipsePointEnd.X + outmostEllipsePointAngle1End.X) / 3.0f, (angle2innerroundCorner.Y + outmostEllipsePointEnd.Y + outmostEllipsePointAngle1End.Y) / 3.0f),
-                        angle2innerroundCorner }, (float)this.CornerSplineTension);
+                        outerArcEnd,
+                        new PointF((endRoundCorner.X + endCornerOuterPoint.X + outerArcEnd.X) / 3.0f, (endRoundCorner.Y + endCornerOuterPoint.Y + outerArcEnd.Y) / 3.0f),
+                        endRoundCorner }, (float)this.CornerSplineTension);
                     }
                     else
                     {
-                        path.AddLine(outmostEllipsePointAngle1End, angle2innerroundCorner);
+                        path.AddLine(outerArcEnd, endRoundCorner);
                     }
                 }
                 #endregion //AddCurveForBeziers
 
                 
-				path.AddLine(angle2innerroundCorner, inner_innerArcEnd);
+				path.AddLine(endRoundCorner, innerArcEnd);
 				
 				//Add Curve to the InnerArc
 				PointF[] innerArcPoints;
 			    if (this.InnerExtent > 0)
 			    {
-					innerArcPoints = ArcToCurve(inner_innerArcEnd, inner_innerArcStart, inner, angle1InnerEnd, -angle1InnerEx);
+					innerArcPoints = ArcToCurve(innerArcEnd, innerArcStart, inner, innerEndAngle, -innerSweepAngle);
 			    }
 			    else
 			    {
-					innerArcPoints = ArcToCurve(inner_innerArcEnd, inner_innerArcStart, inner, angle1InnerEnd, 360 - angle1InnerEx);
+					innerArcPoints = ArcToCurve(innerArcEnd, innerArcStart, inner, innerEndAngle, 360 - innerSweepAngle);
 			    }
 					if (innerArcPoints != null)
 						path.AddCurve(innerArcPoints, 0.5f);
@@ -409,13 +404,13 @@ namespace Infragistics.UltraGauge.Resources
 			points[points.Length-1] = endPoint;
 			double startRadian = Geometry.DegreeToRadian(startAngle);
 			double eccentricity = Geometry.Eccentricity(bounds);
-			double perim = bounds.Height/2;
+			double halfHeight = bounds.Height/2;
 			PointF centre = Geometry.CenterOf(bounds);
 
 			for (int i=1; i < points.Length-1; i++)
 			{
 				double radian = startRadian + (0.0174532925199433  * ((i) * Math.Sign(sweepAngle)));
-				points[i] = Geometry.EllipsePointAlternate(radian, eccentricity, centre, perim, 100);
+				points[i] = Geometry.EllipsePointAlternate(radian, eccentricity, centre, halfHeight, 100);
 			}
 
 			return points;
