@@ -144,10 +144,10 @@ namespace Infragistics.UltraGauge.Resources
 		public virtual double Map(object value, double mapMinimum, double mapMaximum)
 		{
 			double dStartValue = NumericOf(GetStartValue());
-			double dEndValue = NumericOf(GetEndValue()) - dStartValue;
+			double dAxisRange = NumericOf(GetEndValue()) - dStartValue;
 			double dMapRange = mapMaximum - mapMinimum;
 
-			return mapMinimum + dMapRange * (NumericOf(value) - dStartValue) / dEndValue ;
+			return mapMinimum + dMapRange * (NumericOf(value) - dStartValue) / dAxisRange ;
 		}
 
 		#endregion // Map
@@ -165,9 +165,9 @@ namespace Infragistics.UltraGauge.Resources
 		{
 			double dMapRange = mapMaximum - mapMinimum;
 			double dStartValue = NumericOf(GetStartValue());
-			double dEndValue = NumericOf(GetEndValue()) - dStartValue;
+			double dAxisRange = NumericOf(GetEndValue()) - dStartValue;
 
-			return InverseNumericOf(dStartValue + (loc - mapMinimum) * dEndValue / dMapRange); 
+			return InverseNumericOf(dStartValue + (loc - mapMinimum) * dAxisRange / dMapRange); 
 		}
 		#endregion // MapInverse
 

@@ -230,7 +230,7 @@ namespace Infragistics.UltraGauge.Resources
 		}
 
 		/// <summary>
-		/// Gets or sets the button smoothing.
+		/// Gets or sets the smoothing mode used for rendering the gauge.
 		/// </summary>
 		[DefaultValue(SmoothingMode.Default)]
 		[LocalizedDescription("Smoothing mode used for rendering this gauge and all its components.")]
@@ -329,35 +329,25 @@ namespace Infragistics.UltraGauge.Resources
 			{
 				RenderBounds = Geometry.ConstrainToSquareBounds(RenderBounds);	
 			}
-			Rectangle resolvedBounds = Gauge.ResolveBounds(Bounds, RenderBounds, this.BoundsMeasure);
-			RenderBounds = resolvedBounds;
+			RenderBounds = Gauge.ResolveBounds(Bounds, RenderBounds, this.BoundsMeasure);
 			if (Margin != null)
 			{
 				// Take into account the Margin property.
 				if (this.Margin.Measure == Measure.Pixels)
 				{
-					Rectangle rbs2 = RenderBounds;
-					rbs2 = RenderBounds;
-					rbs2 = new Rectangle((int)(rbs2.Left + this.Margin.Left), (int)(rbs2.Top + Margin.Top), (int)(rbs2.Width - Margin.Left - this.Margin.Right), (int)(rbs2.Height - Margin.Top - this.Margin.Bottom));
-					RenderBounds = rbs2;
-					resolvedBounds = rbs2;
+					Rectangle renderBounds = RenderBounds;
+					RenderBounds = new Rectangle((int)(renderBounds.Left + this.Margin.Left), (int)(renderBounds.Top + Margin.Top), (int)(renderBounds.Width - Margin.Left - this.Margin.Right), (int)(renderBounds.Height - Margin.Top - this.Margin.Bottom));
 				}
 				else
 				{
-					Rectangle rbs3 = RenderBounds;
-					double innerdialWidthFactor = RenderBounds.Width / 100.0;
-					rbs3 = RenderBounds;
-					double innerdialHeightFactor = rbs3.Height / 100.0;
+					double widthFactor = RenderBounds.Width / 100.0;
+					double heightFactor = RenderBounds.Height / 100.0;
 
-					double thisWidth = Margin.Left * innerdialWidthFactor;
-					double thisHeight = Margin.Top * innerdialHeightFactor;
+					double leftInset = Margin.Left * widthFactor;
+					double topInset = Margin.Top * heightFactor;
 
-					Rectangle rbs = RenderBounds;
-					rbs = RenderBounds;
-					rbs = new Rectangle((int)(rbs.Left + thisWidth), (int)(rbs.Top + thisHeight), (int)(rbs.Width - thisWidth - this.Margin.Right * innerdialWidthFactor), (int)(rbs.Height - thisHeight - this.Margin.Bottom * innerdialHeightFactor));
-					RenderBounds = rbs;
-					resolvedBounds = rbs;
-
+					Rectangle renderBounds = RenderBounds;
+					RenderBounds = new Rectangle((int)(renderBounds.Left + leftInset), (int)(renderBounds.Top + topInset), (int)(renderBounds.Width - leftInset - this.Margin.Right * widthFactor), (int)(renderBounds.Height - topInset - this.Margin.Bottom * heightFactor));
 				}
 			}
 		}

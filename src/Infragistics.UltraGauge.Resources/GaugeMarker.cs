@@ -171,7 +171,7 @@ namespace Infragistics.UltraGauge.Resources
 
 		protected virtual void SetRangesInside( List<GaugeRange> rangesInside )
 		{
-			Infragistics.Win.UltraWinGauge.UltraGauge ug = this.GaugeComponent as Infragistics.Win.UltraWinGauge.UltraGauge;
+			Infragistics.Win.UltraWinGauge.UltraGauge ultraGauge = this.GaugeComponent as Infragistics.Win.UltraWinGauge.UltraGauge;
 
 			// eliminate any ranges that the marker is no longer in
 			for (int i = 0; i < this.RangesInside.Count; i++)
@@ -180,8 +180,8 @@ namespace Infragistics.UltraGauge.Resources
 				// stop tracking which ranges the value is in
 				if (!rangesInside.Contains(range))
 				{
-					if (null != ug)
-						ug.OnRangeLeave( new RangeEventArgs( range, this ) );
+					if (null != ultraGauge)
+						ultraGauge.OnRangeLeave( new RangeEventArgs( range, this ) );
 
 					this.RangesInside.RemoveAt(i);
 					i--;
@@ -194,10 +194,10 @@ namespace Infragistics.UltraGauge.Resources
 			// we end up see stale data.
 			for (int i = 0; i < rangesInside.Count; i++)
 			{
-				if (null != ug)
+				if (null != ultraGauge)
 				{
 					GaugeRange range = rangesInside[i];
-					ug.OnRangeEnter( new RangeEventArgs( range, this ) );
+					ultraGauge.OnRangeEnter( new RangeEventArgs( range, this ) );
 				}
 			}
 

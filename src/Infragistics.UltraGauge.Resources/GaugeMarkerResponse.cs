@@ -132,12 +132,11 @@ namespace Infragistics.UltraGauge.Resources
 				double numericValueDelta = (nextNumeric - prevNumeric) / axis.GetNumericRange();
 				double tau = this.ResponseTime.Ticks * (this.ResponseTime.Ticks / this.RefreshRate.Ticks / 2.0) * Math.Abs(numericValueDelta);
 				
-				double val = Math.Exp(-this.StopWatch.Elapsed.Ticks / tau);
+				double decay = Math.Exp(-this.StopWatch.Elapsed.Ticks / tau);
 
-				double oldNumeric = prevNumeric;
 				double newNumeric = this.StaticGain * nextNumeric;
 
-				prevNumeric = val * ( oldNumeric - newNumeric ) + newNumeric;
+				prevNumeric = decay * ( prevNumeric - newNumeric ) + newNumeric;
 
 				this.PreviousValue = axis.InverseNumericOf(prevNumeric);
 				

@@ -207,7 +207,7 @@ namespace Infragistics.UltraGauge.Resources
 		#region ShouldSerialize
 		internal override bool ShouldSerialize()
 		{
-			return base.ShouldSerialize() || _Frequency != 1 || _PreTerminal != 0 || _StartExtent != 90 || _EndExtent != 100 || _PostInitial != 0 || _Visible != true;
+			return base.ShouldSerialize() || _Frequency != 1 || _PreTerminal != 0 || _StartExtent != DefaultStartExtent || _EndExtent != 100 || _PostInitial != 0 || _Visible != true;
 		}
 
 		#endregion ShouldSerialize
