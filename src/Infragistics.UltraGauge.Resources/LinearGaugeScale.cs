@@ -158,7 +158,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// The EndExtent property works in conjunction with the StartExtent property to define the beginning and ending positions of the scale relative to the <see cref="LinearGauge">linear gauge</see> component. The positions are given in percentages, relative to the component size. For a <see cref="LinearOrientation">vertical</see> gauge component, specifying 0 for the StartExtent and 100 for the EndExtent produces a gauge that starts at the bottom of the component and ends at the top. Specifying 100 for StartExtentand 200 for EndExtent produces a gauge that starts 100 percent to the right of the component's left edge and ends 200 percent to the right, creating a gauge that is contained entirely outside of the component. A <see cref="LinearOrientation">horizontal</see> gauge works similarly, with values relative to the left edge of the component instead of the bottom edge.
 		/// </para>
 		/// <para class="body">
-		/// Note that for the gauge to be covisible, the EndExtent must be greater than the StartExtent.
+		/// Note that for the gauge to be visible, the EndExtent must be greater than the StartExtent.
 		/// </para>
 		/// </remarks>
 		/// <seealso cref="InnerExtent"/>
@@ -191,7 +191,7 @@ namespace Infragistics.UltraGauge.Resources
 		/// The StartExtent property works in conjunction with the EndExtent property to define the beginning and ending positions of the scale relative to the <see cref="LinearGauge">linear gauge</see> component. The positions are given in percentages, relative to the component size. For a <see cref="LinearOrientation">vertical</see> gauge component, specifying 0 for the StartExtent and 100 for the EndExtent produces a gauge that starts at the bottom of the component and ends at the top. Specifying 100 for StartExtent and 200 for EndExtent produces a gauge that starts 100 percent to the right of the component's left edge and ends 200 percent to the right, creating a gauge that is contained entirely outside of the component. A <see cref="LinearOrientation">horizontal</see> gauge works similarly, with values relative to the left edge of the component instead of the bottom edge.
 		/// </para>
 		/// <para class="body">
-		/// Note that for the gauge to be covisible, the EndExtent must be greater than the StartExtent.
+		/// Note that for the gauge to be visible, the EndExtent must be greater than the StartExtent.
 		/// </para>
 		/// </remarks>
 		/// <seealso cref="InnerExtent"/>
@@ -434,20 +434,20 @@ namespace Infragistics.UltraGauge.Resources
 
 			// add the scale box
 			//
-			Box ibox = new Box( );
-			ibox.BrushElement = this.BrushElement;
-			ibox.StrokeElement = this.StrokeElement;
-			ibox.Bounds = this.GetScaleBounds( gaugeBounds );
-			ibox.Element = this;
-            scene.Add(ibox);
+			Box scaleBox = new Box( );
+			scaleBox.BrushElement = this.BrushElement;
+			scaleBox.StrokeElement = this.StrokeElement;
+			scaleBox.Bounds = this.GetScaleBounds( gaugeBounds );
+			scaleBox.Element = this;
+            scene.Add(scaleBox);
 
 			// add the ranges
 			//
-			foreach( LinearGaugeRange ithRange in this.Ranges )
+			foreach( LinearGaugeRange range in this.Ranges )
 			{
-				ithRange.SetScale( this );
+				range.SetScale( this );
 
-				ithRange.FillSceneGraph( scene, gaugeBounds );
+				range.FillSceneGraph( scene, gaugeBounds );
 			}
 
 			// add the tickmarks & the labels
@@ -461,7 +461,7 @@ namespace Infragistics.UltraGauge.Resources
                     this.MajorTickmarks.Visible )
                 {
                     values = this.Axis.GetTickmarkValues(MajorTickmarks.Frequency, MajorTickmarks.PostInitial, MajorTickmarks.PreTerminal);
-                    this.RenderTickmarks(scene, MajorTickmarks, gaugeBounds, ibox.Bounds, values, linearGauge.Orientation);
+                    this.RenderTickmarks(scene, MajorTickmarks, gaugeBounds, scaleBox.Bounds, values, linearGauge.Orientation);
                 }
                 else
                     values = null;
@@ -472,7 +472,7 @@ namespace Infragistics.UltraGauge.Resources
                 {
 					Array minorValues = this.Axis.GetTickmarkValues( this.MinorTickmarks.Frequency, this.MinorTickmarks.PostInitial, this.MinorTickmarks.PreTerminal );
 					minorValues = ArrayUtil.Exclude( minorValues, values );
-                    this.RenderTickmarks(scene, MinorTickmarks, gaugeBounds, ibox.Bounds, minorValues, linearGauge.Orientation);
+                    this.RenderTickmarks(scene, MinorTickmarks, gaugeBounds, scaleBox.Bounds, minorValues, linearGauge.Orientation);
                 }
 
 				// Render the labels below markers
@@ -480,18 +480,18 @@ namespace Infragistics.UltraGauge.Resources
 				if ( LinearTickmarkZPosition.BelowMarkers == Labels.ZPosition )
 				{
 					Array labelValues = this.Axis.GetTickmarkValues(Labels.Frequency, Labels.PostInitial, Labels.PreTerminal);
-                    this.RenderLabels(scene, gaugeBounds, ibox.Bounds, labelValues, linearGauge.Orientation);
+                    this.RenderLabels(scene, gaugeBounds, scaleBox.Bounds, labelValues, linearGauge.Orientation);
 				}
 			}
 
 			// add the markers
 			//
-			foreach( LinearGaugeMarker ithMarker in this.Markers )
+			foreach( LinearGaugeMarker marker in this.Markers )
 			{
-				ithMarker.SetScale( this );
+				marker.SetScale( this );
 
-				if ( ithMarker.Visible )
-					ithMarker.FillSceneGraph( scene, gaugeBounds );
+				if ( marker.Visible )
+					marker.FillSceneGraph( scene, gaugeBounds );
 			}
 
 			if ( this.Axis != null )
@@ -655,7 +655,7 @@ namespace Infragistics.UltraGauge.Resources
 				scaleBounds.Width > 0 &&
 				scaleBounds.Height > 0 )
 			{
-				Hashtable majorLabelValuesTable = new Hashtable( );
+				Hashtable environment = new Hashtable( );
 
 				float maxWidth;
 				Font defaultScaledFont = null;
@@ -673,7 +673,7 @@ namespace Infragistics.UltraGauge.Resources
 
 				for (int i = 0; i < majorLabelValues.Length; i+= skipInterval)
 				{
-					object value = majorLabelValuesTable["DATA_VALUE"] = majorLabelValues.GetValue(i); 
+					object value = environment["DATA_VALUE"] = majorLabelValues.GetValue(i); 
 
 					Point p;
 
@@ -701,7 +701,7 @@ namespace Infragistics.UltraGauge.Resources
 					// add the labels.  
 					//
 					Text text			= new Text( );
-					text.TextString		= LabelFormatter.ReplaceKeywords( GaugeComponent, majorLabelValuesTable, Labels.FormatString );
+					text.TextString		= LabelFormatter.ReplaceKeywords( GaugeComponent, environment, Labels.FormatString );
 					text.BrushElement	= Labels.BrushElement;
 					text.RotationAngle	= Labels.RotationAngle;
 

@@ -28,14 +28,14 @@ namespace Infragistics.UltraGauge.Resources
 		#region Constructor
 
 		/// <summary>
-		/// Initializes a new instance of the <b>LinearGaugeLabelsAppearance</b> class.
+		/// Initializes a new instance of the <b>LinearGaugeScaleLabelsAppearance</b> class.
 		/// </summary>
 		public LinearGaugeScaleLabelsAppearance( ) : this( null )
 		{
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>LinearGaugeLabelsAppearance</b> class for the specified gauge component.
+		/// Initializes a new instance of the <b>LinearGaugeScaleLabelsAppearance</b> class for the specified gauge component.
 		/// </summary>
 		protected internal LinearGaugeScaleLabelsAppearance( IGaugeComponent gaugeComponent ) : base( gaugeComponent )
 		{

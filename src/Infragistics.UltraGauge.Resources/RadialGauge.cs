@@ -7,7 +7,7 @@ namespace Infragistics.UltraGauge.Resources
 {
 	/// <summary>
 	/// This control is used to display data as a radial meter similar to
-	/// typical radiant speedometer gauges with a needle that can be rotated around a point.
+	/// typical radial speedometer gauges with a needle that can be rotated around a point.
 	/// </summary>
 	[DefaultProperty("Scales")]
 	public class RadialGauge : Gauge

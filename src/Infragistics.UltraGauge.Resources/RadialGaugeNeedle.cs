@@ -106,12 +106,12 @@ namespace Infragistics.UltraGauge.Resources
 			// compute to radians once only
 			double radians = Geometry.DegreeToRadian(degrees);
 
-			double halfMinorAxis = gaugeBounds.Height / 2d;
-			double eccentricity  = 1 - Math.Pow(halfMinorAxis, 2) / Math.Pow(gaugeBounds.Width / 2d, 2);
+			double halfHeight = gaugeBounds.Height / 2d;
+			double eccentricity  = 1 - Math.Pow(halfHeight, 2) / Math.Pow(gaugeBounds.Width / 2d, 2);
 
-			PointF start	= (PointF)Geometry.EllipsePointAlternate(radians, eccentricity, center, halfMinorAxis, this.StartExtent);
-			PointF mid		= (PointF)Geometry.EllipsePointAlternate(radians, eccentricity, center, halfMinorAxis, this.MidExtent);
-			PointF end		= (PointF)Geometry.EllipsePointAlternate(radians, eccentricity, center, halfMinorAxis, this.EndExtent);
+			PointF start	= (PointF)Geometry.EllipsePointAlternate(radians, eccentricity, center, halfHeight, this.StartExtent);
+			PointF mid		= (PointF)Geometry.EllipsePointAlternate(radians, eccentricity, center, halfHeight, this.MidExtent);
+			PointF end		= (PointF)Geometry.EllipsePointAlternate(radians, eccentricity, center, halfHeight, this.EndExtent);
 
 			// now based on configured width measure type, figure out the start/min
 			// of the needle

@@ -76,9 +76,9 @@ namespace Infragistics.UltraGauge.Resources
 			Point gaugeCenter = Geometry.CenterOf(gaugeBounds);
 			Point origin;
 
-			double r	 = Geometry.DegreeToRadian(this.Needle.Scale.Map(this.Needle.Value));
+			double radians	 = Geometry.DegreeToRadian(this.Needle.Scale.Map(this.Needle.Value));
 
-			origin		 = Geometry.PointOnEllipse(r,Rectangle.Round(Geometry.PercentOfBounds(gaugeBounds, this.Extent)));
+			origin		 = Geometry.PointOnEllipse(radians,Rectangle.Round(Geometry.PercentOfBounds(gaugeBounds, this.Extent)));
 
 			float w, h;
 			if ( this.RadiusMeasure == Measure.Pixels )
@@ -158,7 +158,7 @@ namespace Infragistics.UltraGauge.Resources
 
 				// end it at the start
 				//
-				p.GraphicsPath.AddLine(last, (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(start),eccentricity,gaugeCenter,(double)outerRadius,100));
+				p.GraphicsPath.AddLine(last, (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(start),eccentricity,gaugeCenter,outerRadius,100));
 
 				anchor = p;
 			}

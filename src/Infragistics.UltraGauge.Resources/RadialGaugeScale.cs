@@ -504,13 +504,12 @@ namespace Infragistics.UltraGauge.Resources
 
 			double majorAxis = dialBounds.Height / 2.0;
 			double minorAxis = dialBounds.Width / 2.0;
-			double eSquared = Math.Pow( majorAxis, 2 );
-			double eccentricity = 1 - ( eSquared / Math.Pow( minorAxis, 2 ) );
+			double eccentricity = 1 - ( Math.Pow( majorAxis, 2 ) / Math.Pow( minorAxis, 2 ) );
 
 			// calculate the step size to ignore labels we dont need to draw 
 			int stepSize = Math.Max( 1, majorLabelValues.Length / 5000 );
 
-            Font originalFont = this.Labels.Font;
+            Font smallestFont = this.Labels.Font;
             List<Text> labelPrimitives = new List<Text>();
 
 			for ( int i = 0; i < majorLabelValues.Length; i += stepSize )
@@ -529,7 +528,7 @@ namespace Infragistics.UltraGauge.Resources
 				float sin = (float)Math.Sin( angle );
 
 				// get placement point for this label
-				Point padded = Point.Round( Geometry.EllipsePointAlternate( angle, eccentricity, centerPoint, majorAxis, this.Labels.Extent ) );
+				Point labelCenter = Point.Round( Geometry.EllipsePointAlternate( angle, eccentricity, centerPoint, majorAxis, this.Labels.Extent ) );
 
 				Text label = new Text( );
                 labelPrimitives.Add(label);
@@ -597,8 +596,8 @@ namespace Infragistics.UltraGauge.Resources
                 if ( this.Labels.SpanMaximum > 0 )
                 {
                     Font scaledFont = label.Font = Platform.ScaleFontDown( label.TextString, label.Font, new SizeF( (float)maxWidth, (float)maxHeight ) );
-                    if ( scaledFont.Size < originalFont.Size )
-                        originalFont = scaledFont;
+                    if ( scaledFont.Size < smallestFont.Size )
+                        smallestFont = scaledFont;
                 }
 
 				// ok.  we're good.  find out how large the label is.
@@ -606,8 +605,8 @@ namespace Infragistics.UltraGauge.Resources
 
 				// now position it on the pad.
 				label.Bounds = Rectangle.Round( new RectangleF(
-                                                    padded.X - size.Width / 2,
-												    padded.Y - size.Height / 2,
+                                                    labelCenter.X - size.Width / 2,
+												    labelCenter.Y - size.Height / 2,
 												    size.Width,
 												    size.Height) );
 
@@ -618,10 +617,10 @@ namespace Infragistics.UltraGauge.Resources
 			}
 
             // Give all labels the smallest scaled font.
-            if ( this.Labels.EqualFontScaling && ! object.ReferenceEquals( originalFont, this.Labels.Font ) )
+            if ( this.Labels.EqualFontScaling && ! object.ReferenceEquals( smallestFont, this.Labels.Font ) )
             {
                 foreach ( Text label in labelPrimitives )
-                    label.Font = originalFont;
+                    label.Font = smallestFont;
             }
 		}
 

@@ -69,8 +69,7 @@ namespace Infragistics.UltraGauge.Resources
 			//calculate the ecentricity of the dials ellipse
 			double semiMajorAxis = dialBounds.Height / 2.0;
 			double semiMinorAxis = dialBounds.Width / 2.0;
-			double eSquared = Math.Pow( semiMajorAxis, 2 );
-			double eccentricity = 1 - ( eSquared / ( Math.Pow( semiMinorAxis, 2 ) ) );
+			double eccentricity = 1 - ( Math.Pow( semiMajorAxis, 2 ) / ( Math.Pow( semiMinorAxis, 2 ) ) );
 			
 			// calculate the step size to ignore tickmarks we dont need to draw 
 			int stepSize = Math.Max( 1, tickmarkValues.Length / 5000 );
@@ -84,12 +83,12 @@ namespace Infragistics.UltraGauge.Resources
 				double angle = Geometry.DegreeToRadian( rotationDegrees );
 
 				// get the end points of this tickmark
-				PointF endPointExact = Geometry.EllipsePointAlternate( angle, eccentricity, centerPoint, semiMajorAxis, this.StartExtent );
+				PointF startPoint = Geometry.EllipsePointAlternate( angle, eccentricity, centerPoint, semiMajorAxis, this.StartExtent );
 				PointF endPoint = Geometry.EllipsePointAlternate( angle, eccentricity, centerPoint, semiMajorAxis, this.EndExtent );
 				if ( ( this.StartWidth <= 1 ) && ( this.EndWidth <= 1 ) )
 				{
 					Infragistics.UltraGauge.Resources.Line line = new Infragistics.UltraGauge.Resources.Line();
-					line.P1 = Point.Round( endPointExact );
+					line.P1 = Point.Round( startPoint );
 					line.P2 = Point.Round( endPoint );
 					line.StrokeElement = this.StrokeElement;
 
@@ -108,14 +107,14 @@ namespace Infragistics.UltraGauge.Resources
 					double endWidthBy2 = this.EndWidth / 2.0;
 
 					// find angle for points along side of tickmark
-					double left = Geometry.DegreeToRadian( (double)( rotationDegrees + 90 ) );
-					double right = Geometry.DegreeToRadian( (double)( rotationDegrees - 90 ) );
+					double left = Geometry.DegreeToRadian( rotationDegrees + 90 );
+					double right = Geometry.DegreeToRadian( rotationDegrees - 90 );
 
 
 
 					polygon.Points = new PointF[] { 
-												  new PointF( (float)( endPointExact.X + ( startWidthBy2 * Math.Cos( right ) ) ), (float)( endPointExact.Y + ( startWidthBy2 * Math.Sin( right ) ) ) ),
-												  new PointF( (float)( endPointExact.X + ( startWidthBy2 * Math.Cos( left ) ) ), (float)( endPointExact.Y + ( startWidthBy2 * Math.Sin( left ) ) ) ),
+												  new PointF( (float)( startPoint.X + ( startWidthBy2 * Math.Cos( right ) ) ), (float)( startPoint.Y + ( startWidthBy2 * Math.Sin( right ) ) ) ),
+												  new PointF( (float)( startPoint.X + ( startWidthBy2 * Math.Cos( left ) ) ), (float)( startPoint.Y + ( startWidthBy2 * Math.Sin( left ) ) ) ),
 												  new PointF( (float)( endPoint.X + ( endWidthBy2 * Math.Cos( left ) ) ), (float)( endPoint.Y + ( endWidthBy2 * Math.Sin( left ) ) ) ),
 												  new PointF( (float)( endPoint.X + ( endWidthBy2 * Math.Cos( right ) ) ), (float)( endPoint.Y + ( endWidthBy2 * Math.Sin( right ) ) ) )};
 
@@ -302,7 +301,6 @@ namespace Infragistics.UltraGauge.Resources
 			bool found = false;
 
 			string ret = str;
-			int before = 0;
 			int after = 0;
 
 			while ( str != null && index < str.Length - 1 && index > -1 )
@@ -406,23 +404,19 @@ namespace Infragistics.UltraGauge.Resources
 						{
 							if ( o is String )
 							{
-								ret = ret.Replace( kw, ( (string)o ).ToString( ) );
-								++before;
+								ret = ret.Replace( kw, (string)o );
 							}
 							else if ( o is int )
 							{
 								ret = ret.Replace( kw, ( (int)o ).ToString( modifier ) );
-								++before;
 							}
 							else if ( o is float )
 							{
 								ret = ret.Replace( kw, ( (float)o ).ToString( modifier ) );
-								++before;
 							}
 							else if ( o is double )
 							{
 								ret = ret.Replace( kw, ( (double)o ).ToString( modifier ) );
-								++before;
 							}
 							else if ( o is DateTime )
 							{
@@ -435,28 +429,23 @@ namespace Infragistics.UltraGauge.Resources
 								{
 									ret = ret.Replace( kw, dt.ToString( ) );
 								}
-								++before;
 							}
 							else if ( o is TimeSpan )
 							{
 								ret = ret.Replace( kw, ( (TimeSpan)o ).ToString( ) );
-								++before;
 							}
 							else if ( o is long )
 							{
 								ret = ret.Replace( kw, ( (long)o ).ToString( modifier ) );
-								++before;
 							}
 							else if ( o is short )
 							{
 								ret = ret.Replace( kw, ( (short)o ).ToString( modifier ) );
-								++before;
 							}
 						}
 						else
 						{
 							ret = ret.Replace( kw, o.ToString( ) );
-							++before;
 						}
 					}
 				}
