@@ -300,6 +300,7 @@ namespace Infragistics.Win.UltraWinGauge
 			set
 			{
 				_TextRenderingHint = value;
+				this.Invalidate( );
 			}
 		}
 

@@ -135,7 +135,10 @@ namespace Infragistics.UltraGauge.Resources
 					path.CloseFigure();
 				}
 				else
+				{
+					path.Dispose();
 					return null;  // exit the method since there is no valid geometry to work with
+				}
 				
 			}
 			else

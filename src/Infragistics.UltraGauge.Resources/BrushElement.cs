@@ -202,6 +202,7 @@ namespace Infragistics.UltraGauge.Resources
 			set
 			{
 				this._rotation = value;
+				this.Invalidate( );
 			}
 		}
 

@@ -64,6 +64,7 @@ namespace Infragistics.UltraGauge.Resources
 		protected internal override GaugeCollectionObject OnClone()
 		{
 			BrushElementGroup group = new BrushElementGroup( this.GaugeComponent );
+			group.Key = this.Key;
 			foreach ( BrushElement brushElement in this.BrushElements )
 				group.BrushElements.Add( brushElement.OnClone() as BrushElement );
 			return group;

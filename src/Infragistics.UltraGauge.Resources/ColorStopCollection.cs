@@ -84,12 +84,13 @@ namespace Infragistics.UltraGauge.Resources
             ColorStop startStop = this[index - 1];
             ColorStop endStop = this[index + 1];
             float range = endStop.Stop - startStop.Stop;
-            float ratio = (stop - startStop.Stop) / range;
+            float ratio = range == 0 ? 0 : (stop - startStop.Stop) / range;
+            byte newA = (byte)( startStop.Color.A + ratio * (endStop.Color.A - startStop.Color.A) );
             byte newR = (byte)( startStop.Color.R + ratio * (endStop.Color.R - startStop.Color.R) );
             byte newG = (byte)( startStop.Color.G + ratio * (endStop.Color.G - startStop.Color.G) );
             byte newB = (byte)( startStop.Color.B + ratio * (endStop.Color.B - startStop.Color.B) );
 
-            colorStop.Color = Color.FromArgb(newR, newG, newB);
+            colorStop.Color = Color.FromArgb(newA, newR, newG, newB);
 
             return index;
         }

@@ -180,7 +180,7 @@ namespace Infragistics.UltraGauge.Resources
 			}
 			set
 			{
-				this.List[ index ] = value;
+				this.SetItem( index, value as GaugeCollectionObject );
 			}
 		}
 

@@ -133,6 +133,7 @@ namespace Infragistics.UltraGauge.Resources
 				double tau = this.ResponseTime.Ticks * (this.ResponseTime.Ticks / this.RefreshRate.Ticks / 2.0) * Math.Abs(numericValueDelta);
 				
 				double decay = Math.Exp(-this.StopWatch.Elapsed.Ticks / tau);
+				this.StopWatch.Restart();
 
 				double newNumeric = this.StaticGain * nextNumeric;
 
@@ -140,7 +141,7 @@ namespace Infragistics.UltraGauge.Resources
 
 				this.PreviousValue = axis.InverseNumericOf(prevNumeric);
 				
-				if (prevNumeric == nextNumeric)
+				if (prevNumeric == newNumeric)
 				{ 
 					this.Timer.Stop();
 					this.StopWatch.Stop();

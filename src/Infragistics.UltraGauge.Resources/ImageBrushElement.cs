@@ -132,6 +132,7 @@ namespace Infragistics.UltraGauge.Resources
 				clone.Image = this.Image.Clone() as Image;
 			}
 			clone.ImageFit = this.ImageFit;
+			clone.Key = this.Key;
 			clone.RelativeBounds = this.RelativeBounds;
 			clone.RelativeBoundsMeasure = RelativeBoundsMeasure;
 			clone.RelativeClipBounds = this.RelativeClipBounds;

@@ -134,6 +134,17 @@ namespace Infragistics.UltraGauge.Resources
 			return base.AddItem( obj );
 		}
 
+		/// <summary>
+		/// Sets the item at the specified position and hands it the scale.
+		/// </summary>
+		protected override void SetItem( int index, GaugeCollectionObject obj )
+		{
+			LinearGaugeMarker marker = obj as LinearGaugeMarker;
+			if ( null != marker )
+				marker.SetScale( this._Scale );
+			base.SetItem( index, obj );
+		}
+
 		internal void SetScale( LinearGaugeScale scale )
 		{
 			this._Scale = scale;

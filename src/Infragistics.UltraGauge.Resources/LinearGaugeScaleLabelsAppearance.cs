@@ -158,6 +158,7 @@ namespace Infragistics.UltraGauge.Resources
 		{
 			return base.ShouldSerialize( )
 				|| this.ShouldSerializeBrushElements()
+				|| this.ShouldSerializeShadow()
 				|| this._ZPosition != LinearTickmarkZPosition.BelowMarkers;
 		}
 

@@ -67,8 +67,9 @@ namespace Infragistics.UltraGauge.Resources
 			{
 				double rvalue;
 
-				double.TryParse((string)value, System.Globalization.NumberStyles.Any, null, out rvalue);
-				return rvalue;
+				if (double.TryParse((string)value, System.Globalization.NumberStyles.Any, null, out rvalue))
+					return rvalue;
+				return double.NaN;
 			}
 
 			if (value is IConvertible)
@@ -86,9 +87,10 @@ namespace Infragistics.UltraGauge.Resources
 			}
 
 			double result = double.NaN;
-			double.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, null, out result);
+			if (double.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, null, out result))
+				return result;
 
-			return result;
+			return double.NaN;
 		}
 		#endregion
 		#region Between

@@ -61,7 +61,7 @@ namespace Infragistics.UltraGauge.Resources
 
 					// check for a string formatted like .NET does (e.g. {X=999, Y=222})
 					//
-					Match match = Regex.Match(stringValue, "{X=(\\d+)" + sep.ToString() + "\\s*Y=(\\d+)}");
+					Match match = Regex.Match(stringValue, "{X=([^" + sep.ToString() + "]+)" + sep.ToString() + "\\s*Y=([^}]+)}");
 
 					float x, y;
 

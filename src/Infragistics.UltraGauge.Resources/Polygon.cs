@@ -55,8 +55,8 @@ namespace Infragistics.UltraGauge.Resources
 		public virtual Polygon Clone()
 		{
 			Polygon cloned = new Polygon();
-			if(this.BrushElement != null)
-				cloned.BrushElement = this.BrushElement.OnClone() as BrushElement;
+			foreach(BrushElement brushElement in this.BrushElements)
+				cloned.BrushElements.Add(brushElement.OnClone() as BrushElement);
 			if(this.StrokeElement != null)
 				cloned.StrokeElement = this.StrokeElement.Clone();
 
@@ -79,6 +79,9 @@ namespace Infragistics.UltraGauge.Resources
 
 		public override bool HitTest(Point point)
 		{
+			if (this.Points == null)
+				return false;
+
 			using (GraphicsPath graphicsPath = new GraphicsPath())
 			{
 				graphicsPath.FillMode = FillMode.Winding;

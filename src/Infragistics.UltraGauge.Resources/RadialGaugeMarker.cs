@@ -147,6 +147,17 @@ namespace Infragistics.UltraGauge.Resources
 			return base.AddItem( obj );
 		}
 
+		/// <summary>
+		/// Sets the item at the specified position and hands it the scale.
+		/// </summary>
+		protected override void SetItem( int index, GaugeCollectionObject obj )
+		{
+			RadialGaugeMarker marker = obj as RadialGaugeMarker;
+			if ( null != marker )
+				marker.SetScale( this._Scale );
+			base.SetItem( index, obj );
+		}
+
 		internal void SetScale( RadialGaugeScale scale )
 		{
 			this._Scale = scale;

@@ -521,6 +521,9 @@ namespace Infragistics.UltraGauge.Resources
 			if (this.StrokeElement != null)
 				needle.StrokeElement = this.StrokeElement.Clone();
 
+			if ( null != this.Shadow )
+				needle.Shadow = this.Shadow.Clone( );
+
 			needle.Visible		= this.Visible;
 			needle.WidthMeasure	= this.WidthMeasure;
 

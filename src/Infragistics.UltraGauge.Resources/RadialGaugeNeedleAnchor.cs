@@ -73,7 +73,6 @@ namespace Infragistics.UltraGauge.Resources
 			if (this.Needle == null || this.Needle.Scale == null)
 				return;
 
-			Point gaugeCenter = Geometry.CenterOf(gaugeBounds);
 			Point origin;
 
 			double radians	 = Geometry.DegreeToRadian(this.Needle.Scale.Map(this.Needle.Value));
@@ -145,20 +144,20 @@ namespace Infragistics.UltraGauge.Resources
 
 					if (i > 0)
 					{
-						PointF p2 = (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(a),eccentricity,gaugeCenter,radius,100);
+						PointF p2 = (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(a),eccentricity,origin,radius,100);
 						p.GraphicsPath.AddLine(last, p2);
 					}
 
 					p.GraphicsPath.AddArc(bounds, a, sweep);
 
-					last = (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(a+this.SpokeSweep),eccentricity,gaugeCenter,radius,100);	
+					last = (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(a+this.SpokeSweep),eccentricity,origin,radius,100);	
 
 					i++;
 				}
 
 				// end it at the start
 				//
-				p.GraphicsPath.AddLine(last, (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(start),eccentricity,gaugeCenter,outerRadius,100));
+				p.GraphicsPath.AddLine(last, (PointF)Geometry.EllipsePointAlternate(Geometry.DegreeToRadian(start),eccentricity,origin,outerRadius,100));
 
 				anchor = p;
 			}

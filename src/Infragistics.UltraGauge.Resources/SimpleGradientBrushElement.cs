@@ -186,6 +186,7 @@ namespace Infragistics.UltraGauge.Resources
             result.StartColor = this.StartColor;
             result.EndColor = this.EndColor;
             result.GradientStyle = this.GradientStyle;
+            result.Key = this.Key;
 			result.RelativeBounds = this.RelativeBounds;
 			result.RelativeBoundsMeasure = this.RelativeBoundsMeasure;
 			result.RelativeClipBounds = this.RelativeClipBounds;

@@ -175,6 +175,9 @@ namespace Infragistics.UltraGauge.Resources
 				segment.Bounds = this.Bounds;
 				segment.InnerExtent = this.InnerExtent;
 				segment.OuterExtent = this.OuterExtent;
+				segment.Expansion = this.Expansion;
+				segment.CornerExtent = this.CornerExtent;
+				segment.CornerSplineTension = this.CornerSplineTension;
 				segment.BrushElement = this.BrushElement;
 				segment.StrokeElement = this.StrokeElement;
 				segment.Key = this.Key;
@@ -261,7 +264,10 @@ namespace Infragistics.UltraGauge.Resources
             
 		    RectangleF outer = Geometry.PercentOfBounds(Bounds, OuterExtent);
 			if (outer.Width <= 0 || outer.Height <= 0)
+			{
+				path.Dispose();
 				return null;
+			}
 
 			// convert parameters to primitive GraphicsPath.AddArc parameters
 			float startAngle = (float)StartAngle;

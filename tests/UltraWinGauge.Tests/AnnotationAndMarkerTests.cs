@@ -128,6 +128,7 @@ namespace UltraWinGauge.Tests
 			needle.Response.ResponseTime = TimeSpan.FromMilliseconds( 400 );
 			needle.Response.Enabled = true;
 			needle.Value = 20.0;
+			Stopwatch watch = Stopwatch.StartNew();
 			needle.Value = 80.0;
 
 			Assert.Equal( 20, DrawnValue( component, needle ), 0.5 );
@@ -138,6 +139,42 @@ namespace UltraWinGauge.Tests
 
 			Assert.InRange( first, 20.01, 79.99 );
 			Assert.InRange( second, first + 0.001, 80 );
+
+			// Each tick decays by the time since the one before: with these settings the needle moves at most a unit every 40 ms.
+			for ( int i = 0; i < 3; i++ )
+				WaitForTick( component );
+			double moved = DrawnValue( component, needle ) - 20;
+			Assert.InRange( moved, second - 20, watch.ElapsedMilliseconds / 40.0 + 0.5 );
+		}
+
+		[Fact]
+		public void ResponseWithAStaticGainSettlesAtTheGainTimesTheValueAndStops()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeNeedle needle = AddNeedle( component );
+			needle.Response.RefreshRate = TimeSpan.FromMilliseconds( 20 );
+			needle.Response.ResponseTime = TimeSpan.FromMilliseconds( 40 );
+			needle.Response.StaticGain = 0.5;
+			needle.Response.Enabled = true;
+			needle.Value = 20.0;
+			needle.Value = 80.0;
+
+			// Pump the ticks until a quarter of a second goes by without a redraw.
+			Stopwatch watch = Stopwatch.StartNew();
+			int invalidated = -1;
+			while ( component.InvalidateCount != invalidated && watch.ElapsedMilliseconds < 5000 )
+			{
+				invalidated = component.InvalidateCount;
+				Stopwatch quiet = Stopwatch.StartNew();
+				while ( quiet.ElapsedMilliseconds < 250 )
+				{
+					Application.DoEvents();
+					Thread.Sleep( 5 );
+				}
+			}
+
+			Assert.Equal( invalidated, component.InvalidateCount );
+			Assert.Equal( 40, DrawnValue( component, needle ), 0.5 );
 		}
 	}
 }

@@ -1,4 +1,7 @@
+using System;
 using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
+using System.Globalization;
 using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -69,6 +72,20 @@ namespace UltraWinGauge.Tests
 
 			Assert.True( start.R > 220 && start.B < 35, start.ToString() );
 			Assert.True( end.B > 220 && end.R < 35, end.ToString() );
+
+			int invalidated = component.InvalidateCount;
+			gradient.Rotation = 90;
+			Assert.True( component.InvalidateCount > invalidated );
+		}
+
+		[Fact]
+		public void ColorStopAddedByPositionBlendsItsNeighboursColourAndAlpha()
+		{
+			ColorStopCollection stops = new ColorStopCollection();
+			stops.Add( Color.FromArgb( 0, 0, 0, 255 ), 0 );
+			stops.Add( Color.FromArgb( 255, 200, 0, 55 ), 1 );
+
+			Assert.Equal( Color.FromArgb( 127, 100, 0, 155 ), stops[ stops.Add( 0.5f ) ].Color );
 		}
 
 		[Fact]
@@ -108,7 +125,7 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
-		public void PrimitivesKeepTheirShapeWhenClonedOrSegmented()
+		public void PrimitivesAndBrushesKeepTheirSettingsWhenClonedOrSegmented()
 		{
 			Box box = new Box( new Rectangle( 0, 0, 100, 10 ) );
 			Assert.Equal( new[] { new Rectangle( 75, 0, 25, 10 ), new Rectangle( 25, 0, 25, 10 ) },
@@ -117,11 +134,28 @@ namespace UltraWinGauge.Tests
 			Wedge wedge = new Wedge();
 			wedge.CornerExtent = 40;
 			wedge.CornerSplineTension = 0.2;
+			wedge.Expansion = 5;
 			wedge.Key = "corner";
 			Wedge clone = wedge.Clone();
 			Assert.Equal( 40, clone.CornerExtent );
 			Assert.Equal( 0.2, clone.CornerSplineTension );
 			Assert.Equal( "corner", clone.Key );
+			wedge.EndAngle = 90;
+			Wedge segment = wedge.Segment( 0.25 )[ 1 ];
+			Assert.Equal( new[] { 45.0, 67.5, 40, 0.2, 5 }, new[] { segment.StartAngle, segment.EndAngle, segment.CornerExtent, segment.CornerSplineTension, segment.Expansion } );
+
+			Polygon polygon = new Polygon();
+			Assert.False( polygon.HitTest( Point.Empty ) );
+			polygon.BrushElements.Add( new SolidFillBrushElement( Color.Red ) );
+			polygon.BrushElements.Add( new SolidFillBrushElement( Color.Blue ) );
+			Assert.Equal( 2, polygon.Clone().BrushElements.Count );
+
+			SimpleGradientBrushElement gradient = new SimpleGradientBrushElement();
+			gradient.Key = "glass";
+			ImageBrushElement image = new ImageBrushElement();
+			image.Key = "photo";
+			Assert.Equal( "glass", gradient.Clone().Key );
+			Assert.Equal( "photo", image.Clone().Key );
 
 			GraphicsContext context = new GraphicsContext();
 			context.CombineMode = CombineMode.Intersect;
@@ -141,6 +175,45 @@ namespace UltraWinGauge.Tests
 			needle.ValueString = "42.5";
 			Assert.Equal( 42.5, needle.Value );
 			Assert.Equal( "42.5", needle.ValueString );
+
+			RadialGradientBrushElement brush = new RadialGradientBrushElement();
+			brush.CenterPointString = "{X=0.5, Y=-25}";
+			Assert.Equal( new PointF( 0.5f, -25 ), brush.CenterPoint );
+		}
+
+		private class MarkerContext : ITypeDescriptorContext
+		{
+			public object Instance { get; set; }
+			public IContainer Container { get { return null; } }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public void OnComponentChanged() { }
+			public bool OnComponentChanging() { return true; }
+			public object GetService( Type serviceType ) { return null; }
+		}
+
+		[Fact]
+		public void MarkerValuesConvertInTheGivenCultureAndPersistExactlyInAnyCulture()
+		{
+			RadialGaugeScale scale = new RadialGaugeScale();
+			scale.Axis = new NumericAxis( 0, 10, 1 );
+			RadialGaugeNeedle needle = new RadialGaugeNeedle();
+			scale.Markers.Add( needle );
+			TypeConverter converter = TypeDescriptor.GetProperties( needle )[ "Value" ].Converter;
+			CultureInfo current = CultureInfo.CurrentCulture;
+			try
+			{
+				CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+				Assert.Equal( 1.5, converter.ConvertFrom( new MarkerContext { Instance = needle }, new CultureInfo( "de-DE" ), "1,5" ) );
+
+				CultureInfo.CurrentCulture = new CultureInfo( "de-DE" );
+				InstanceDescriptor descriptor = (InstanceDescriptor)converter.ConvertTo( 1 / 3.0, typeof( InstanceDescriptor ) );
+				CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+				Assert.Equal( 1 / 3.0, descriptor.Invoke() );
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = current;
+			}
 		}
 
 		[Fact]

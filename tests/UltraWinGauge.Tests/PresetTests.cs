@@ -73,12 +73,17 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
-		public void LabelAppearanceWithOnlyABrushIsPersisted()
+		public void LabelAppearanceWithOnlyABrushOrAShadowIsPersisted()
 		{
 			LabelAppearance labels = new LabelAppearance( null );
 			Assert.False( labels.ShouldSerialize() );
 			labels.BrushElement = new SolidFillBrushElement( Color.Black );
 			Assert.True( labels.ShouldSerialize() );
+
+			LinearGaugeScale scale = new LinearGaugeScale();
+			Assert.False( scale.ShouldSerializeLabels() );
+			scale.Labels.Shadow.Visible = true;
+			Assert.True( scale.ShouldSerializeLabels() );
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -82,6 +83,7 @@ namespace UltraWinGauge.Tests
 			RadialGaugeRange range;
 			RadialGaugeNeedle needle;
 			AddScale( component, out range, out needle );
+			needle.Shadow.Visible = true;
 			GaugeCollection clones = (GaugeCollection)component.Gauges.Clone();
 			needle.Value = 20.0;
 
@@ -96,6 +98,42 @@ namespace UltraWinGauge.Tests
 			Assert.Single( scene.OfType<Arc>(), p => p.Element == scale );
 			PointF tip = drawn.Points[ 2 ];
 			Assert.Equal( 288, ( Math.Atan2( tip.Y - 100, tip.X - 100 ) * 180 / Math.PI + 360 ) % 360, 0 );
+			Assert.Single( scene.OfType<Polygon>(), p => p.Points[ 2 ] == tip + new Size( 2, 2 ) );
+		}
+
+		[Fact]
+		public void MarkerPutInPlaceThroughEitherIndexerMapsOnItsScale()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeRange range;
+			RadialGaugeNeedle needle;
+			RadialGaugeScale scale = AddScale( component, out range, out needle );
+			RadialGaugeNeedle typed = new RadialGaugeNeedle();
+			scale.Markers[ 0 ] = typed;
+			Assert.Equal( 234, typed.Map( 30.0 ), 6 );
+
+			RadialGaugeNeedle untyped = new RadialGaugeNeedle();
+			int invalidated = component.InvalidateCount;
+			( (IList)scale.Markers )[ 0 ] = untyped;
+			Assert.True( component.InvalidateCount > invalidated );
+			Assert.Equal( 252, untyped.Map( 40.0 ), 6 );
+		}
+
+		[Fact]
+		public void SpokedAnchorAwayFromTheCentreIsDrawnAroundItsOwnOrigin()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeRange range;
+			RadialGaugeNeedle needle;
+			AddScale( component, out range, out needle );
+			needle.Anchor.Extent = 50;
+			needle.Anchor.SpokeSweep = 30;
+			needle.Anchor.SpokeDepth = 50;
+
+			RectangleF bounds = component.Render().OfType<Path>().Single( p => p.Element == needle.Anchor ).GraphicsPath.GetBounds();
+
+			Assert.InRange( bounds.Width, 19, 21 );
+			Assert.InRange( bounds.Height, 19, 21 );
 		}
 
 		[Fact]
@@ -208,6 +246,7 @@ namespace UltraWinGauge.Tests
 				new TimeAxis( day.AddDays( 2 ), day, TimeSpan.FromDays( -1 ) ).GetTickmarkValues() );
 
 			Assert.Equal( 0.25, MathUtil.AsFraction( 30, 20, 60 ) );
+			Assert.True( double.IsNaN( axis.NumericOf( "ten" ) ) );
 		}
 
 		[Fact]

@@ -82,6 +82,7 @@ namespace Infragistics.UltraGauge.Resources.Render
 										System.Drawing.Rectangle.Truncate(this.Graphics.ClipBounds), -1, -1));
 
 									this.Graphics.DrawRectangle(pen, bounds);
+									path.Dispose();
 								}
 							}
 							else if (highlight is Ellipse)
@@ -110,6 +111,7 @@ namespace Infragistics.UltraGauge.Resources.Render
 									}
 
 									this.Graphics.DrawRectangle(pen, bounds);
+									path.Dispose();
 								}
 							}
 							else if (highlight is Line)
@@ -151,6 +153,7 @@ namespace Infragistics.UltraGauge.Resources.Render
 
 									if (RendererBase.Validate(bounds))
 										this.Graphics.DrawRectangle(pen, bounds);
+									path.Dispose();
 								}
 							}
 							else if (highlight is Path)
@@ -357,7 +360,6 @@ namespace Infragistics.UltraGauge.Resources.Render
 
 				if (text.BrushElement.RelativeClipBounds != System.Drawing.Rectangle.Empty)
 				{
-					gState = this.Graphics.Save();
 					float width = text.BrushElement.RelativeClipBounds.Width;
 					float height = text.BrushElement.RelativeClipBounds.Height;
 					System.Drawing.RectangleF rect;
@@ -459,6 +461,7 @@ namespace Infragistics.UltraGauge.Resources.Render
 
 						this.Graphics.DrawString(text.TextString,
 							text.Font, brush, bounds, stringFormat);
+						stringFormat.Dispose();
 					}
 				}
 
