@@ -34,7 +34,7 @@ namespace Infragistics.UltraGauge.Resources
 		public ColorStop this[ int index ]
 		{
 			get { return this.GetItem( index ) as ColorStop; }
-			set { this.List[ index ] = value; }
+			set { this.SetItem( index, value ); }
 		}
 
 		/// <summary>

@@ -129,7 +129,7 @@ namespace Infragistics.UltraGauge.Resources
 			{
 				double prevNumeric = axis.NumericOf(this.PreviousValue);
 				double nextNumeric = axis.NumericOf(this.NextValue);
-				double numericValueDelta = (nextNumeric - prevNumeric) / axis.GetNumericRange();
+				double numericValueDelta = (this.StaticGain * nextNumeric - prevNumeric) / axis.GetNumericRange();
 				double tau = this.ResponseTime.Ticks * (this.ResponseTime.Ticks / this.RefreshRate.Ticks / 2.0) * Math.Abs(numericValueDelta);
 				
 				double decay = Math.Exp(-this.StopWatch.Elapsed.Ticks / tau);
@@ -138,10 +138,12 @@ namespace Infragistics.UltraGauge.Resources
 				double newNumeric = this.StaticGain * nextNumeric;
 
 				prevNumeric = decay * ( prevNumeric - newNumeric ) + newNumeric;
+				if (double.IsNaN(prevNumeric))
+					prevNumeric = newNumeric;
 
 				this.PreviousValue = axis.InverseNumericOf(prevNumeric);
 				
-				if (prevNumeric == newNumeric)
+				if (prevNumeric == newNumeric || double.IsNaN(prevNumeric))
 				{ 
 					this.Timer.Stop();
 					this.StopWatch.Stop();

@@ -89,6 +89,19 @@ namespace Infragistics.UltraGauge.Resources
 			return base.AddItem( obj );
 		}
 
+		/// <summary>
+		/// Sets the <see cref="LinearGaugeScale"/> at the specified index and hands it the gauge.
+		/// </summary>
+		protected override void SetItem( int index, GaugeCollectionObject obj )
+		{
+			LinearGaugeScale scale = obj as LinearGaugeScale;
+
+			if ( null != scale )
+				scale.SetGauge( this.Gauge );
+
+			base.SetItem( index, obj );
+		}
+
 		#endregion //Add
 
 		#region FromKey

@@ -77,6 +77,17 @@ namespace Infragistics.UltraGauge.Resources
 			return base.AddItem( obj );
 		}
 
+		/// <summary>
+		/// Sets the item at the specified position and hands it the gauge.
+		/// </summary>
+		protected override void SetItem( int index, GaugeCollectionObject obj )
+		{
+			RadialGaugeScale scale = obj as RadialGaugeScale;
+			if ( null != scale )
+				scale.SetGauge( this.Gauge );
+			base.SetItem( index, obj );
+		}
+
 		internal void SetGauge( RadialGauge gauge )
 		{
 			this._Gauge = gauge;

@@ -110,7 +110,7 @@ namespace Infragistics.UltraGauge.Resources
 				double number = double.NaN;
 
 				if (double.TryParse(stringValue, NumberStyles.Any, null, out number))
-					return new InstanceDescriptor(typeof(double).GetMethod("Parse", BindingFlags.Public | BindingFlags.InvokeMethod | BindingFlags.Static, null, new Type[] { typeof(string), typeof(IFormatProvider) }, null), new object[] { number.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture });
+					return new InstanceDescriptor(typeof(double).GetMethod("Parse", BindingFlags.Public | BindingFlags.InvokeMethod | BindingFlags.Static, null, new Type[] { typeof(string), typeof(IFormatProvider) }, null), new object[] { number.ToString("G17", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture });
 
 				try
 				{
@@ -124,7 +124,7 @@ namespace Infragistics.UltraGauge.Resources
 			}
 
 			if (value is double)
-				return new InstanceDescriptor(typeof(double).GetMethod("Parse", BindingFlags.Public | BindingFlags.InvokeMethod | BindingFlags.Static, null, new Type[] { typeof(string), typeof(IFormatProvider) }, null), new object[] { ((double)value).ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture });
+				return new InstanceDescriptor(typeof(double).GetMethod("Parse", BindingFlags.Public | BindingFlags.InvokeMethod | BindingFlags.Static, null, new Type[] { typeof(string), typeof(IFormatProvider) }, null), new object[] { ((double)value).ToString("G17", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture });
 
 			if (value is DateTime)
 				return new InstanceDescriptor(typeof(DateTime).GetConstructor(new Type[] { typeof(long) }), new object[] { ((DateTime)value).Ticks });

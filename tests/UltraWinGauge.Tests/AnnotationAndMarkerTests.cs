@@ -147,19 +147,9 @@ namespace UltraWinGauge.Tests
 			Assert.InRange( moved, second - 20, watch.ElapsedMilliseconds / 40.0 + 0.5 );
 		}
 
-		[Fact]
-		public void ResponseWithAStaticGainSettlesAtTheGainTimesTheValueAndStops()
+		// Pumps the ticks until a quarter of a second goes by without a redraw; false if they never stop.
+		private static bool WaitForQuiet( TestGaugeComponent component )
 		{
-			TestGaugeComponent component = new TestGaugeComponent();
-			RadialGaugeNeedle needle = AddNeedle( component );
-			needle.Response.RefreshRate = TimeSpan.FromMilliseconds( 20 );
-			needle.Response.ResponseTime = TimeSpan.FromMilliseconds( 40 );
-			needle.Response.StaticGain = 0.5;
-			needle.Response.Enabled = true;
-			needle.Value = 20.0;
-			needle.Value = 80.0;
-
-			// Pump the ticks until a quarter of a second goes by without a redraw.
 			Stopwatch watch = Stopwatch.StartNew();
 			int invalidated = -1;
 			while ( component.InvalidateCount != invalidated && watch.ElapsedMilliseconds < 5000 )
@@ -172,9 +162,30 @@ namespace UltraWinGauge.Tests
 					Thread.Sleep( 5 );
 				}
 			}
+			return component.InvalidateCount == invalidated;
+		}
 
-			Assert.Equal( invalidated, component.InvalidateCount );
+		[Fact]
+		public void ResponseWithAStaticGainSettlesAtTheGainTimesTheValueAndStops()
+		{
+			TestGaugeComponent component = new TestGaugeComponent();
+			RadialGaugeNeedle needle = AddNeedle( component );
+			needle.Response.RefreshRate = TimeSpan.FromMilliseconds( 10 );
+			needle.Response.ResponseTime = TimeSpan.FromMilliseconds( 100 );
+			needle.Response.StaticGain = 0.5;
+			needle.Response.Enabled = true;
+			needle.Value = 20.0;
+			needle.Value = 80.0;
+
+			Assert.True( WaitForQuiet( component ) );
 			Assert.Equal( 40, DrawnValue( component, needle ), 0.5 );
+
+			// A cleared value hides the needle, and the next value is taken up again.
+			needle.Value = null;
+			Assert.True( WaitForQuiet( component ) );
+			needle.Value = 60.0;
+			Assert.True( WaitForQuiet( component ) );
+			Assert.Equal( 30, DrawnValue( component, needle ), 0.5 );
 		}
 	}
 }

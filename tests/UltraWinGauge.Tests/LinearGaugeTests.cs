@@ -126,6 +126,21 @@ namespace UltraWinGauge.Tests
 		}
 
 		[Fact]
+		public void ScalePutInPlaceThroughTheIndexerIsDrawn()
+		{
+			TestGaugeComponent component = new TestGaugeComponent( 300, 200 );
+			LinearGaugeRange range;
+			LinearGaugeNeedle needle;
+			AddScale( component, LinearOrientation.Vertical, out range, out needle );
+			LinearGauge gauge = (LinearGauge)component.Gauges[ 0 ];
+			LinearGaugeScale scale = new LinearGaugeScale();
+			scale.BrushElement = new SolidFillBrushElement( Color.Blue );
+			gauge.Scales[ 0 ] = scale;
+
+			Assert.Single( component.Render().OfType<Box>(), b => b.Element == scale );
+		}
+
+		[Fact]
 		public void ValueOutsideTheAxisDrawsNoNeedle()
 		{
 			TestGaugeComponent component = new TestGaugeComponent( 300, 200 );
